@@ -1,0 +1,8 @@
+using Newtonsoft.Json;
+
+namespace Zalmezo.Connector.Service
+{
+    public partial class ZalmezoConnectorClient : IZalmezoConnector
+    {
+    }
+}
