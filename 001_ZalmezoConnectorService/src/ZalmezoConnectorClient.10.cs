@@ -16,7 +16,7 @@ using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using SharpCompress.Readers.Tar;
 using SharpCompress.Common;
-using static Zalmezo.Connector.Service.ZalmezoServiceInterface;
+using Zalmezo.Connector.Service.ZalmezoServiceInterface;
 
 namespace Zalmezo.Connector.Service
 {

@@ -9,10 +9,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Zalmezo.Connector.Service
 {
-    [Guid("5B000E9C-7C45-4E05-9958-7327B9A83DC6")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [ProgId("ZalmezoConnectorClient")]
-    public class ZalmezoConnectorClient : IZalmezoConnector
+    public partial class ZalmezoConnectorClient : IZalmezoConnector
     {
         public string ZALMEZO_GetInvoice(string getInvoiceRequestJSON)
         {

@@ -1,27 +1,4 @@
-using zalmezo.connector.service.BelgeIslem;
-using Zalmezo.Connector.Service.AdresKoduSorgula;
-using Zalmezo.Connector.Service.BelgelerimiGonder;
-using Zalmezo.Connector.Service.BelgeStatuSorgula;
 using Zalmezo.Connector.Service.ZalmezoServiceInterface;
-using Zalmezo.Connector.Service.Ettn;
-using Zalmezo.Connector.Service.GelenKutusu;
-using Zalmezo.Connector.Service.HesapKullanicilari;
-using Zalmezo.Connector.Service.Kullanici;
-using Zalmezo.Connector.Service.MukellefBilgiGonder;
-using Zalmezo.Connector.Service.MukellefKontrol;
-using Zalmezo.Connector.Service.MukellefSorgula;
-using Zalmezo.Connector.Service.Notification;
-using Zalmezo.Connector.Service.PosetChange;
-using Zalmezo.Connector.Service.Posetler;
-using Zalmezo.Connector.Service.PostaKutusuTanimi;
-using Zalmezo.Connector.Service.RaporTalepDetay;
-using Zalmezo.Connector.Service.RaporTalepKaydi;
-using Zalmezo.Connector.Service.RaporTalepSorgula;
-using Zalmezo.Connector.Service.RaporTalepleriSorgula;
-using Zalmezo.Connector.Service.Table;
-using Zalmezo.Connector.Service.Test;
-using Zalmezo.Connector.Service.VknKontrolGonder;
-using Zalmezo.Connector.Service.VknSorgulama;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.CompilerServices;
@@ -117,7 +94,65 @@ namespace Zalmezo.Connector.Service
             }
         }
 
+        /// <summary>
+        /// Same request as ZALMEZO_MarkInvoice (FaturaOkunduIsaretle with FaturaNO or ETTN); marks the
+        /// invoice UNREAD.
+        /// </summary>
+        public string ZALMEZO_UnMarkInvoice(string unMarkInvoiceRequestJSON)
+        {
+            try
+            {
+                dynamic dunMarkInvoiceRequestJSON = JObject.Parse(unMarkInvoiceRequestJSON);
+                MarkInvoiceRequest request = new MarkInvoiceRequest();
 
+                if (!string.IsNullOrEmpty(dunMarkInvoiceRequestJSON.FaturaOkunduIsaretle?.FaturaNO?.Value))
+                {
+                    request = new MarkInvoiceRequest()
+                    {
+                        REQUEST_HEADER = _requestHeader,
+                        MARK = new MarkInvoiceRequestMARK()
+                        {
+                            valueSpecified = true,
+                            value = MarkInvoiceRequestMARKValue.UNREAD,
+                            INVOICE = new INVOICE[] { new INVOICE { ID = dunMarkInvoiceRequestJSON.FaturaOkunduIsaretle.FaturaNO } }
+                        }
+                    };
+                }
+                else if (!string.IsNullOrEmpty(dunMarkInvoiceRequestJSON.FaturaOkunduIsaretle?.ETTN?.Value))
+                {
+                    request = new MarkInvoiceRequest()
+                    {
+                        REQUEST_HEADER = _requestHeader,
+                        MARK = new MarkInvoiceRequestMARK()
+                        {
+                            valueSpecified = true,
+                            value = MarkInvoiceRequestMARKValue.UNREAD,
+                            INVOICE = new INVOICE[] { new INVOICE { UUID = dunMarkInvoiceRequestJSON.FaturaOkunduIsaretle.ETTN } }
+                        }
+                    };
+                }
+
+                var mRespons = _service.MarkInvoice(request);
+                return mRespons.REQUEST_RETURN.ToJSONString();
+            }
+            catch (FaultException<REQUEST_ERRORType> e)
+            {
+                var error_detail = xmlSerializeObject(e.Detail);
+                Tools.logError(e.ToString());
+                Tools.logError(error_detail);
+                return error_detail;
+            }
+            catch (FaultException e)
+            {
+                Tools.logError(e.ToString());
+                return e.Message;
+            }
+            catch (Exception e)
+            {
+                Tools.logError(e.ToString());
+                return e.Message;
+            }
+        }
     }
 
 }

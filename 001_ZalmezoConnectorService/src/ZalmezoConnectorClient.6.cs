@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Newtonsoft.Json.Linq;
 using Zalmezo.Connector.Service.ZalmezoServiceInterface;
-using Zalmezo.Tools;
 using System.Xml.Serialization;
 
 namespace Zalmezo.Connector.Service

@@ -49,7 +49,7 @@ namespace Zalmezo.Connector.Service
 
                         req.INVOICE = new ZalmezoServiceInterface.INVOICE[]
                         {
-                        new ZalmezoServiceInterface.INVOICE(){ ID = jSonObject.InvoiceResponse.ETTN }
+                        new ZalmezoServiceInterface.INVOICE(){ UUID = jSonObject.TicariYanit.ETTN }
                         };
 
                         request = req;

@@ -144,6 +144,7 @@ namespace Zalmezo.Connector.Service
             try
             {
                 _service = new EFaturaZALMEZOPortClient(_binding, new EndpointAddress(new Uri(_companyConfigurationEntity.WSAdressUri)));
+                _service.ClientCredentials.UserName.UserName = !string.IsNullOrEmpty(login) && !string.IsNullOrEmpty(password) ? login : _companyConfigurationEntity.WSAdressUserName;
 
                 _service.ChannelFactory.Faulted += ChannelFactory_Faulted;
 
@@ -182,7 +183,7 @@ namespace Zalmezo.Connector.Service
 
                     LoginResponse _response = _service.Login(request);
 
-                    Tools.logTrace("ZALMEZO_Login() Login Response: " + loggedRequest.ToJSONString(), _traceLog);
+                    Tools.logTrace("ZALMEZO_Login() Login Response: " + _response.ToJSONString(), _traceLog);
 
                     // An empty SESSION_ID skips the database update and returns the text "TOKEN
                     // zaten alınmış" instead of a token.
