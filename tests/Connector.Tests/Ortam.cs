@@ -17,17 +17,21 @@ namespace Connector.Tests
     /// </summary>
     public sealed class Ortam : IDisposable
     {
-        static readonly int SqlPort = BosPort(), WsPort = BosPort();
-        static readonly string Baglanti = $"Server=127.0.0.1,{SqlPort};Database=Zalmezo;User Id=sa;Password=sa;";
-        public static readonly string Klasor = Path.Combine(Path.GetTempPath(), "Connector.Tests");
+        // New ports for each test class's fixture: its own stand-ins and connection pool.
+        static int SqlPort, WsPort;
+        public static string Sunucu => "127.0.0.1," + SqlPort;
+        public static string Kok;
+        public static readonly string Klasor = Path.Combine(Path.GetTempPath(), "Connector.Tests-" + Process.GetCurrentProcess().Id);
         public static readonly string Gelen = Path.Combine(Klasor, "Gelen"), Giden = Path.Combine(Klasor, "Giden");
         readonly List<Process> surecler = new List<Process>();
 
         public Ortam()
         {
             if (Directory.Exists(Klasor)) Directory.Delete(Klasor, true);
+            SqlPort = BosPort(); WsPort = BosPort();
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'), kok = bin, yapi = new DirectoryInfo(bin).Parent.Name;
             while (!File.Exists(Path.Combine(kok, "All.sln"))) kok = Path.GetDirectoryName(kok) ?? throw new InvalidOperationException("All.sln yok: " + bin);
+            Kok = kok;
             string Yol(string p) => "\"" + Path.Combine(kok, p) + "\"";
             Baslat(Yol($"stubs/SqlServer/bin/{yapi}/net10.0/SqlServer.dll") + $" --port {SqlPort} --data \"{Klasor}/sql\"" +
                 " --sql Zalmezo=" + Yol("001_ZalmezoConnectorService/sql/schema.sql") + " --sql Zalmezo=" + Yol("stubs/ZalmezoService/entegrator.sql"));
@@ -68,9 +72,11 @@ namespace Connector.Tests
         }
 
         /// <summary>The rows of a query on the connector's database; @p0, @p1… take the values.</summary>
-        public static List<object[]> Sorgu(string sql, params object[] degerler)
+        public static List<object[]> Sorgu(string sql, params object[] degerler) => VeritabaniSorgu("Zalmezo", sql, degerler);
+
+        public static List<object[]> VeritabaniSorgu(string veritabani, string sql, params object[] degerler)
         {
-            using (SqlConnection baglanti = new SqlConnection(Baglanti))
+            using (SqlConnection baglanti = new SqlConnection($"Server={Sunucu};Database={veritabani};User Id=sa;Password=sa;"))
             {
                 baglanti.Open();
                 SqlCommand komut = new SqlCommand(sql, baglanti);
