@@ -119,16 +119,12 @@ namespace Inpos
             if (connected) time = Now();
             return Check(true, 0);
         }
-        public static InposExtError Login(UInt32 timeout)
+        public static InposExtError Login(UInt32 timeout) { return Cashier(true); }
+        public static InposExtError Logout(UInt32 timeout) { return Cashier(false); }
+        static InposExtError Cashier(bool loggedIn)
         {
             InposExtError ret = Check(!sale, InposExtErrorDetail.SaleInProgress);
-            if (ret == InposExtError.NoError) cashier = true;
-            return Changed(ret);
-        }
-        public static InposExtError Logout(UInt32 timeout)
-        {
-            InposExtError ret = Check(!sale, InposExtErrorDetail.SaleInProgress);
-            if (ret == InposExtError.NoError) cashier = false;
+            if (ret == InposExtError.NoError) cashier = loggedIn;
             return Changed(ret);
         }
         public static InposExtError BlockEcrKeys() { return Keys(true); }
