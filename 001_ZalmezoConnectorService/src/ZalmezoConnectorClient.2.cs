@@ -104,26 +104,21 @@ namespace Zalmezo.Connector.Service
 					if (!Directory.Exists(_databaseServerConfigurationEntity.GidenDir)) Directory.CreateDirectory(_databaseServerConfigurationEntity.GidenDir);
 					saveFolder = _databaseServerConfigurationEntity.GidenDir;
 
-					// Database errors are logged here and not rethrown, so the caller still gets
-					// the XML back as if the whole call succeeded.
+					// Database errors are logged and rethrown, so the caller gets the error
+					// message instead of the XML.
 					try
 					{
 						if (invoice.CONTENT != null)
 						{
-							SqlCommand select = new SqlCommand("SELECT faturano, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE faturano=@faturano and aktif=1", dbConnection);
-							// A missing invoice number from the response is matched and stored as
-							// an empty string rather than NULL.
-							select.Parameters.AddWithValue("@faturano", invoiceResponse.ID ?? string.Empty);
-							object invoiceIDResult = select.ExecuteScalar();
-
-							select = new SqlCommand("SELECT uuid, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE uuid=@uuid and aktif=1", dbConnection);
+							SqlCommand select = new SqlCommand("SELECT uuid, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE uuid=@uuid and aktif=1", dbConnection);
 							select.Parameters.AddWithValue("@uuid", invoiceResponse.UUID);
 							object invoiceUUIDResult = select.ExecuteScalar();
 
 							// ExecuteScalar returns the first column of the first row, or null
 							// when there is no row. A new row is inserted only when no active row
-							// matches either the invoice number or the UUID.
-							if (string.IsNullOrEmpty((string)invoiceIDResult) && string.IsNullOrEmpty((string)invoiceUUIDResult))
+							// has the UUID, which is unique to each invoice; the same invoice
+							// number can belong to another sender's invoice.
+							if (string.IsNullOrEmpty((string)invoiceUUIDResult))
 							{
 								string tableSQL = "INSERT INTO [dbo].[" + _databaseTable.FaturaTableName +
 										 "] ( [statu],[yon],[odenecektutar],[fatura_tarih],[dosya_adi],[elektronik],[olusturma_tarihi],[aktif]" +
@@ -141,7 +136,7 @@ namespace Zalmezo.Connector.Service
 
 								SqlCommand insert = new SqlCommand(tableSQL, dbConnection);
 
-								insert.Parameters.AddWithValue("@statu", invoice.HEADER.STATUS + " -  " + invoice.HEADER.STATUS_DESCRIPTION);
+								insert.Parameters.AddWithValue("@statu", invoiceResponse.HEADER?.STATUS + " -  " + invoiceResponse.HEADER?.STATUS_DESCRIPTION);
 								insert.Parameters.AddWithValue("@yon", 1);
 								insert.Parameters.AddWithValue("@odenecektutar", invoiceXml.LegalMonetaryTotal.PayableAmount.Value);
 								insert.Parameters.AddWithValue("@fatura_tarih", invoiceXml.IssueDate.Value);
@@ -180,11 +175,11 @@ namespace Zalmezo.Connector.Service
 							}
 							else
 							{
-								// The update matches on both invoice number and UUID. If the
-								// earlier check found only one of them, no row is changed and no
-								// error is raised.
+								// The update matches on the UUID and takes the invoice number
+								// from the response, so a number given on a resend is kept.
 								string tableSQL = "UPDATE [dbo].[" + _databaseTable.FaturaTableName +
 										 "] SET [statu] = @statu" +
+										 "    ,[faturano] = @faturano" +
 										 "    ,[yon] = @yon" +
 										 "    ,[odenecektutar] = @odenecektutar" +
 										 "    ,[fatura_tarih] = @fatura_tarih" +
@@ -211,14 +206,14 @@ namespace Zalmezo.Connector.Service
 										 "    ,[gonderici_vkn] = @gonderici_vkn" +
 										 "    ,[alici_unvan] = @alici_unvan" +
 										 "    ,[alici_vkn] = @alici_vkn" +
-										 "    WHERE faturano=@faturano and uuid=@uuid ";
+										 "    WHERE uuid=@uuid ";
 
 								string irsaliyeref = invoiceXml.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceXml.DespatchDocumentReference.Select(t => t.ID).Select(t => t.Value).ToArray());
 								string irsaliyetarih = invoiceXml.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceXml.DespatchDocumentReference.Select(t => t.IssueDate).Select(t => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray());
 
 								SqlCommand update = new SqlCommand(tableSQL, dbConnection);
 
-								update.Parameters.AddWithValue("@statu", invoice.HEADER.STATUS + " -  " + invoice.HEADER.STATUS_DESCRIPTION);
+								update.Parameters.AddWithValue("@statu", invoiceResponse.HEADER?.STATUS + " -  " + invoiceResponse.HEADER?.STATUS_DESCRIPTION);
 								update.Parameters.AddWithValue("@yon", 1);
 								update.Parameters.AddWithValue("@odenecektutar", invoiceXml.LegalMonetaryTotal.PayableAmount.Value);
 								update.Parameters.AddWithValue("@fatura_tarih", invoiceXml.IssueDate.Value);
@@ -257,6 +252,7 @@ namespace Zalmezo.Connector.Service
 					catch (Exception e)
 					{
 						Tools.logError(e.ToString());
+						throw;
 					}
 					finally
 					{

@@ -22,12 +22,14 @@ namespace Zalmezo.Connector.Service
                 Tools.logTrace("ZALMEZO_GetInvoice() request: " + jobject, _traceLog);
                 // Each optional filter is copied only when present and non-empty, and its
                 // Specified flag is set with it, so unset fields are left out of the request.
-                if (!string.IsNullOrEmpty(obj.OlusturmaBaslangicTarihi?.Value))
+                // Dates and the limit are checked as text, since the parser reads a full
+                // timestamp as a date and a number as a number.
+                if (!string.IsNullOrEmpty(obj.OlusturmaBaslangicTarihi?.ToString()))
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_START_DATE = Convert.ToDateTime(obj.OlusturmaBaslangicTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_START_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.OlusturmaBitisTarihi?.Value))
+                if (!string.IsNullOrEmpty(obj.OlusturmaBitisTarihi?.ToString()))
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = Convert.ToDateTime(obj.OlusturmaBitisTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATESpecified = true;
@@ -39,12 +41,12 @@ namespace Zalmezo.Connector.Service
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = DateTime.Now.AddDays(1.0);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.FaturaBaslangicTarihi?.Value))
+                if (!string.IsNullOrEmpty(obj.FaturaBaslangicTarihi?.ToString()))
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.START_DATE = Convert.ToDateTime(obj.FaturaBaslangicTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.START_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.FaturaBitisTarihi?.Value))
+                if (!string.IsNullOrEmpty(obj.FaturaBitisTarihi?.ToString()))
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.END_DATE = Convert.ToDateTime(obj.FaturaBitisTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.END_DATESpecified = true;
@@ -57,9 +59,9 @@ namespace Zalmezo.Connector.Service
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.TO = obj.PostaKutusu?.Value;
                 }
-                if (!string.IsNullOrEmpty(obj.Limit?.Value))
+                if (!string.IsNullOrEmpty(obj.Limit?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.LIMIT = obj.Limit?.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.LIMIT = obj.Limit?.ToString();
                     getInvoiceRequestINVOICE_SEARCH_KEY.LIMITSpecified = true;
                 }
                 // Okundu and Arsiv are cast straight to bool, so they must be JSON booleans when
@@ -166,20 +168,14 @@ namespace Zalmezo.Connector.Service
                                 if (getInvoiceRequest.INVOICE_CONTENT_TYPE == INVOICE_CONTENT_TYPE.XML)
                                 {
                                     InvoiceType invoiceType = InvoiceType.DeserializeF(System.Text.Encoding.UTF8.GetString(invoice2.CONTENT.Value));
-                                    SqlCommand sqlCommand = new SqlCommand("SELECT faturano, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE faturano=@faturano and aktif=1", sqlConnection);
-                                    // A missing invoice number is searched as an empty string, the
-                                    // same value the insert stores, so two invoices without
-                                    // numbers match each other here.
-                                    sqlCommand.Parameters.AddWithValue("@faturano", (object)(invoiceType.ID?.Value ?? string.Empty));
-                                    object obj2 = sqlCommand.ExecuteScalar();
                                     SqlCommand sqlCommand2 = new SqlCommand("SELECT uuid, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE uuid=@uuid and aktif=1", sqlConnection);
                                     sqlCommand2.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
                                     object obj3 = sqlCommand2.ExecuteScalar();
-                                    // The row is inserted only when neither the invoice number nor
-                                    // the UUID matches an active row; if either one matches, the
-                                    // UPDATE below runs, and it only touches rows whose number and
-                                    // UUID both match.
-                                    if (string.IsNullOrEmpty((string)obj2) && string.IsNullOrEmpty((string)obj3))
+                                    // The row is inserted only when no active row has the UUID,
+                                    // which is unique to each invoice (another sender may use the
+                                    // same invoice number); otherwise the UPDATE below rewrites the
+                                    // row with that UUID.
+                                    if (string.IsNullOrEmpty((string)obj3))
                                     {
                                         string cmdText = "INSERT INTO [dbo].[" + _databaseTable.FaturaTableName + "] ( [statu],[yon],[odenecektutar],[fatura_tarih],[dosya_adi],[elektronik],[olusturma_tarihi],[aktif],[guncellenme_tarihi],[fatura_tipi],[fatura_senaryo],[faturano],[currencycode],[uuid],[ubldosya],[okundu],[arsiv],[irsaliye_ref],[irsaliye_tarihi],[red_sebebi],[doviz_kuru],[gonderici_birim],[posta_kutusu],[iptal_tarihi],[earsiv],[gonderici_unvan],[gonderici_vkn],[alici_unvan],[alici_vkn] ) VALUES ( @statu,@yon,@odenecektutar,@fatura_tarih,@dosya_adi,@elektronik,@olusturma_tarihi,@aktif,@guncellenme_tarihi,@fatura_tipi,@fatura_senaryo,@faturano,@currencycode,@uuid,@ubldosya,@okundu,@arsiv,@irsaliye_ref,@irsaliye_tarihi,@red_sebebi,@doviz_kuru,@gonderici_birim,@posta_kutusu,@iptal_tarihi,@earsiv,@gonderici_unvan,@gonderici_vkn,@alici_unvan,@alici_vkn)";
                                         // Despatch references are stored as comma-joined lists,
@@ -239,9 +235,9 @@ namespace Zalmezo.Connector.Service
                                     }
                                     else
                                     {
-                                        // The invoice number and UUID appear only in the WHERE
-                                        // clause, so an update never changes them.
-                                        string cmdText2 = "UPDATE [dbo].[" + _databaseTable.FaturaTableName + "] SET [statu] = @statu    ,[yon] = @yon    ,[odenecektutar] = @odenecektutar    ,[fatura_tarih] = @fatura_tarih    ,[dosya_adi] = @dosya_adi    ,[elektronik] = @elektronik    ,[olusturma_tarihi] = @olusturma_tarihi    ,[aktif] = @aktif    ,[guncellenme_tarihi] = @guncellenme_tarihi    ,[fatura_tipi] = @fatura_tipi    ,[fatura_senaryo] = @fatura_senaryo    ,[currencycode] = @currencycode    ,[ubldosya] = @ubldosya    ,[okundu] = @okundu    ,[arsiv] = @arsiv    ,[irsaliye_ref] = @irsaliye_ref    ,[irsaliye_tarihi] = @irsaliye_tarihi    ,[red_sebebi] = @red_sebebi    ,[doviz_kuru] = @doviz_kuru    ,[gonderici_birim] = @gonderici_birim    ,[posta_kutusu] = @posta_kutusu    ,[iptal_tarihi] = @iptal_tarihi    ,[earsiv] = @earsiv    ,[gonderici_unvan] = @gonderici_unvan    ,[gonderici_vkn] = @gonderici_vkn    ,[alici_unvan] = @alici_unvan    ,[alici_vkn] = @alici_vkn    WHERE faturano=@faturano and uuid=@uuid ";
+                                        // The UUID appears only in the WHERE clause, so an update
+                                        // never changes it.
+                                        string cmdText2 = "UPDATE [dbo].[" + _databaseTable.FaturaTableName + "] SET [statu] = @statu    ,[faturano] = @faturano    ,[yon] = @yon    ,[odenecektutar] = @odenecektutar    ,[fatura_tarih] = @fatura_tarih    ,[dosya_adi] = @dosya_adi    ,[elektronik] = @elektronik    ,[olusturma_tarihi] = @olusturma_tarihi    ,[aktif] = @aktif    ,[guncellenme_tarihi] = @guncellenme_tarihi    ,[fatura_tipi] = @fatura_tipi    ,[fatura_senaryo] = @fatura_senaryo    ,[currencycode] = @currencycode    ,[ubldosya] = @ubldosya    ,[okundu] = @okundu    ,[arsiv] = @arsiv    ,[irsaliye_ref] = @irsaliye_ref    ,[irsaliye_tarihi] = @irsaliye_tarihi    ,[red_sebebi] = @red_sebebi    ,[doviz_kuru] = @doviz_kuru    ,[gonderici_birim] = @gonderici_birim    ,[posta_kutusu] = @posta_kutusu    ,[iptal_tarihi] = @iptal_tarihi    ,[earsiv] = @earsiv    ,[gonderici_unvan] = @gonderici_unvan    ,[gonderici_vkn] = @gonderici_vkn    ,[alici_unvan] = @alici_unvan    ,[alici_vkn] = @alici_vkn    WHERE uuid=@uuid ";
                                         string irsaliye_ref2 = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.ID).Select((IDType t) => t.Value).ToArray<string>());
                                         string irsaliye_tarihi2 = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.IssueDate).Select((IssueDateType t) => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray<string>());
                                         SqlCommand sqlCommand4 = new SqlCommand(cmdText2, sqlConnection);

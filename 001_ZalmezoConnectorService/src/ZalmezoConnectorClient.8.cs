@@ -78,7 +78,6 @@ namespace Zalmezo.Connector.Service
         {
             try
             {
-                string tmp = Path.GetTempFileName();
                 GetUserListBinaryRequest req = new GetUserListBinaryRequest()
                 {
                     REQUEST_HEADER = this._requestHeader
@@ -88,36 +87,37 @@ namespace Zalmezo.Connector.Service
                 // XML document as its value.
                 var d = Tools.zip2XmlNew(res.Item.Value);
 
-                foreach (var pair in d)
+                // One connection and one transaction hold the whole refill: both tables are
+                // truncated once, then the users of every entry are added. Any failure rolls the
+                // tables back to their earlier rows and is returned as the error.
+                using (SqlConnection connection = new SqlConnection(_databaseServerConfigurationEntity.ConnectionString))
                 {
-                    String content = pair.Value;
-                    // Each archive entry gets its own connection, and both tables are truncated
-                    // again for every entry, so with several entries only the rows of the last one
-                    // remain.
-                    using (SqlConnection connection = new SqlConnection(_databaseServerConfigurationEntity.ConnectionString))
+                    connection.Open();
+                    SqlTransaction transaction = connection.BeginTransaction();
+
+                    try
                     {
-                        connection.Open();
+                        // Table names cannot be SQL parameters, so they are concatenated into
+                        // the command from configuration.
+                        SqlCommand deleteCommandPK = new SqlCommand("TRUNCATE TABLE [dbo].[" + _databaseTable.GibUserListPKName + "]", connection, transaction);
+                        deleteCommandPK.ExecuteScalar();
 
-                        try
+                        SqlCommand deleteCommandGB = new SqlCommand("TRUNCATE TABLE [dbo].[" + _databaseTable.GibUserListGBName + "]", connection, transaction);
+                        deleteCommandGB.ExecuteScalar();
+
+                        foreach (var pair in d)
                         {
-                            // Table names cannot be SQL parameters, so they are concatenated into
-                            // the command from configuration.
-                            SqlCommand deleteCommandPK = new SqlCommand("TRUNCATE TABLE [dbo].[" + _databaseTable.GibUserListPKName + "]", connection);
-                            deleteCommandPK.ExecuteScalar();
-
-                            SqlCommand deleteCommandGB = new SqlCommand("TRUNCATE TABLE [dbo].[" + _databaseTable.GibUserListGBName + "]", connection);
-                            deleteCommandGB.ExecuteScalar();
-
+                            String content = pair.Value;
                             var doc = new XmlDocument();
                             doc.LoadBytearray(System.Text.Encoding.UTF8.GetBytes(content));
 
-                            // Takes the first Items node; if none exists this throws and the inner
-                            // catch below logs it.
+                            // Takes the first Items node; if none exists this throws and the
+                            // catch below rolls back.
                             XmlNode userList = doc.SelectNodes("GetUserListResponse/Items")[0];
                             foreach (XmlNode el in userList.ChildNodes)
                             {
                                 // Every listed child element is required on each user node; a
-                                // missing one throws, which stops the rest of this entry.
+                                // missing one throws, which rolls back the whole refill.
                                 var identifier = el.SelectSingleNode("IDENTIFIER").InnerText;
                                 var alias = el.SelectSingleNode("ALIAS").InnerText;
                                 var title = el.SelectSingleNode("TITLE").InnerText;
@@ -129,7 +129,7 @@ namespace Zalmezo.Connector.Service
                                 if (unit == "GB")
                                 {
                                     var insertCommand = @"INSERT INTO [dbo].[" + _databaseTable.GibUserListGBName + "]  ([vkn] ,[etiket] ,[unvan] ,[tip] ,[gib_kayit_tarihi] ,[aktif] ,[etiket_tarihi]    ) VALUES (   @vkn , @etiket , @unvan , @tip , @gib_kayit_tarihi , @aktif , @etiket_tarihi )";
-                                    SqlCommand command = new SqlCommand(insertCommand, connection);
+                                    SqlCommand command = new SqlCommand(insertCommand, connection, transaction);
                                     command.Parameters.AddWithValue("@vkn", identifier);
                                     command.Parameters.AddWithValue("@etiket", alias);
                                     command.Parameters.AddWithValue("@unvan", title);
@@ -143,7 +143,7 @@ namespace Zalmezo.Connector.Service
                                 else if (unit == "PK")
                                 {
                                     var insertCommand = @"INSERT INTO [dbo].[" + _databaseTable.GibUserListPKName + "]  ([vkn] ,[etiket] ,[unvan] ,[tip] ,[gib_kayit_tarihi] ,[aktif] ,[etiket_tarihi]    ) VALUES (   @vkn , @etiket , @unvan , @tip , @gib_kayit_tarihi , @aktif , @etiket_tarihi )";
-                                    SqlCommand command = new SqlCommand(insertCommand, connection);
+                                    SqlCommand command = new SqlCommand(insertCommand, connection, transaction);
                                     command.Parameters.AddWithValue("@vkn", identifier);
                                     command.Parameters.AddWithValue("@etiket", alias);
                                     command.Parameters.AddWithValue("@unvan", title);
@@ -155,10 +155,13 @@ namespace Zalmezo.Connector.Service
                                 }
                             }
                         }
-                        catch (Exception excep)
-                        {
-                            Tools.logError(excep.ToString());
-                        }
+                        transaction.Commit();
+                    }
+                    catch (Exception excep)
+                    {
+                        Tools.logError(excep.ToString());
+                        transaction.Rollback();
+                        throw;
                     }
                 }
                 return "";

@@ -61,9 +61,10 @@ namespace Zalmezo.Connector.Service
                 }
                 catch (Exception ex)
                 {
-                    // Read errors are only logged, which can leave the configuration partly
-                    // updated.
+                    // Read errors are logged and return false, since the configuration may be
+                    // partly updated.
                     Tools.logError(ex.ToString());
+                    return false;
                 }
                 finally
                 {
@@ -71,7 +72,7 @@ namespace Zalmezo.Connector.Service
                 }
             }
 
-            // Returns true even when no row matched or an error was logged.
+            // Returns true even when no row matched.
             return true;
         }
 

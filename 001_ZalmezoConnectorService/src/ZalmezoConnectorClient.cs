@@ -143,6 +143,8 @@ namespace Zalmezo.Connector.Service
         {
             try
             {
+                // A client left from an earlier login is aborted before it is replaced.
+                _service?.Abort();
                 _service = new EFaturaZALMEZOPortClient(_binding, new EndpointAddress(new Uri(_companyConfigurationEntity.WSAdressUri)));
                 _service.ClientCredentials.UserName.UserName = !string.IsNullOrEmpty(login) && !string.IsNullOrEmpty(password) ? login : _companyConfigurationEntity.WSAdressUserName;
 

@@ -375,10 +375,11 @@ static class Program
     static GetUserListBinaryResponse UserList(GetUserListBinaryRequest r)
     {
         Session(r.REQUEST_HEADER);
-        var xml = new XElement("GetUserListResponse", new XElement("Items", data.Users.Select(u => new XElement("Item",
+        // The registry is split into files of at most 4 users, as a long list comes in several parts.
+        var files = data.Users.Chunk(4).Select((part, i) => ($"userlist{i + 1}.xml", Encoding.UTF8.GetBytes(new XElement("GetUserListResponse", new XElement("Items", part.Select(u => new XElement("Item",
             new XElement("IDENTIFIER", u.IDENTIFIER), new XElement("ALIAS", u.ALIAS), new XElement("TITLE", u.TITLE), new XElement("TYPE", u.TYPE),
-            new XElement("REGISTER_TIME", u.REGISTER_TIME.ToString("s")), new XElement("UNIT", u.UNIT), new XElement("ALIAS_CREATION_TIME", u.ALIAS_CREATION_TIME.ToString("s"))))));
-        return new GetUserListBinaryResponse { Item = new base64Binary { contentType = "application/zip", Value = Zip(("userlist.xml", Encoding.UTF8.GetBytes(xml.ToString()))) } };
+            new XElement("REGISTER_TIME", u.REGISTER_TIME.ToString("s")), new XElement("UNIT", u.UNIT), new XElement("ALIAS_CREATION_TIME", u.ALIAS_CREATION_TIME.ToString("s")))))).ToString())));
+        return new GetUserListBinaryResponse { Item = new base64Binary { contentType = "application/zip", Value = Zip(files.ToArray()) } };
     }
 
     static GIBUSER[] CheckUser(CheckUserRequest r)

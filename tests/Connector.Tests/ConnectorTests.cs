@@ -77,14 +77,16 @@ namespace Connector.Tests
         public void SendInvoice_SatirVeDosyaYazilir_YenidenGonderimSatiriGunceller()
         {
             ZalmezoConnectorClient client = Giris();
-            string no = No(), ettn = Ettn(), sorgu = "SELECT odenecektutar, faturano, yon, gonderici_vkn, alici_vkn, alici_unvan, posta_kutusu FROM FATURA WHERE uuid = @p0";
+            string no = No(), ettn = Ettn(), sorgu = "SELECT odenecektutar, faturano, yon, gonderici_vkn, alici_vkn, alici_unvan, posta_kutusu, statu FROM FATURA WHERE uuid = @p0";
 
             Assert.Contains(ettn, client.ZALMEZO_SendInvoice(Fatura(no, ettn, Alici), AliciPk, false));
-            Assert.Equal(new object[] { 119.99m, no, 1, Ben, Alici, "Örnek Alıcı", AliciPk }, Ortam.Sorgu(sorgu, ettn).Single());
+            Assert.Equal(new object[] { 119.99m, no, 1, Ben, Alici, "Örnek Alıcı", AliciPk, "SUCCEED -  Fatura alıcıya ulaştı" }, Ortam.Sorgu(sorgu, ettn).Single());
             Assert.True(File.Exists(Path.Combine(Ortam.Giden, ettn + ".xml")));
 
-            client.ZALMEZO_SendInvoice(Fatura(no, ettn, Alici, 10m), AliciPk, false);
-            Assert.Equal(36m, Ortam.Sorgu(sorgu, ettn).Single()[0]);
+            // Sent again with a corrected number: the row with the ETTN takes the new number and total.
+            string yeniNo = No();
+            client.ZALMEZO_SendInvoice(Fatura(yeniNo, ettn, Alici, 10m), AliciPk, false);
+            Assert.Equal(new object[] { 36m, yeniNo }, Ortam.Sorgu(sorgu, ettn).Single().Take(2));
         }
 
         [Fact]
@@ -102,10 +104,14 @@ namespace Connector.Tests
             ZalmezoConnectorClient client = Giris();
             string no = No(), ettn = Ettn();
             client.ZALMEZO_SendInvoice(Fatura(no, ettn, Ben), BenimPk, false);
+            // The stored row becomes another sender's invoice that has the same number.
+            string baska = Ettn();
+            Ortam.Sorgu("UPDATE FATURA SET uuid = @p1 WHERE uuid = @p0", ettn, baska);
 
             Assert.Contains(ettn, client.ZALMEZO_GetInvoice(Getir("GELEN", "XML", ettn)));
             Assert.Contains(ettn, File.ReadAllText(Path.Combine(Ortam.Gelen, no + ".xml")));
             Assert.Equal(new object[] { 2, 119.99m }, Ortam.Sorgu("SELECT yon, odenecektutar FROM FATURA WHERE uuid = @p0", ettn).Single());
+            Assert.Equal(1, Ortam.Sorgu("SELECT yon FROM FATURA WHERE uuid = @p0", baska).Single()[0]);
 
             client.ZALMEZO_GetInvoice(Getir("GELEN", "PDF", ettn));
             client.ZALMEZO_GetInvoice(Getir("GELEN", "ZIP", ettn));
@@ -114,6 +120,8 @@ namespace Connector.Tests
                 Assert.Contains(ettn + ".xml", zip.Entries.Select(e => e.Name));
 
             Assert.Equal("Fatura yönü belirtilmeden istek gönderilemez.", client.ZALMEZO_GetInvoice("{'FaturaAramaKriteri':{'FaturaGetir':{'Icerik':true}}}"));
+            // A limit as a number and a date as a full timestamp.
+            Assert.Contains(ettn, client.ZALMEZO_GetInvoice("{'FaturaAramaKriteri':{'FaturaGetir':{'Yon':'GELEN','ETTN':'" + ettn + "','Limit':1,'OlusturmaBaslangicTarihi':'2026-01-01T00:00:00'}}}"));
         }
 
         [Fact]
