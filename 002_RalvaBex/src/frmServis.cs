@@ -91,10 +91,9 @@ namespace RalvaBex
             {
                 if (txtLog.InvokeRequired)
                 {
-                    // Only x is passed, so the invoke carries no value for hata. The log write and
-                    // the Log.Yaz call run on the UI thread only. Exceptions are swallowed so that
-                    // logging never breaks the caller.
-                    txtLog.Invoke(new LogDelegate(Durumla), x);
+                    // The log write and the Log.Yaz call run on the UI thread only. Exceptions are
+                    // swallowed so that logging never breaks the caller.
+                    txtLog.Invoke(new LogDelegate(Durumla), x, hata);
                 }
                 else
                 {
@@ -215,6 +214,7 @@ namespace RalvaBex
                     inposClosing = true;
                     if (x)
                         Inpos.InposExt.Close();
+                    inposBaglandi = false;
                     Durumla("INPOS Bağlantı kesildi.", true);
                     btnInposBaglan.Text = "Bağlan";
                     btnInposBaglan.Enabled = true;
@@ -231,7 +231,7 @@ namespace RalvaBex
             {
                 InposEcrState cihazDurum = InposEcrState.Unknown;
                 // Any error, or an exception, is reported as Unknown, which InposSat treats as
-                // "not in SaleItems" and cancels.
+                // "not in SaleItems" and does not cancel.
                 InposExtError durum = Inpos.InposExt.EcrState(timeout, out cihazDurum);
                 if (durum == InposExtError.NoError)
                     return cihazDurum;
@@ -569,9 +569,9 @@ namespace RalvaBex
                     }
                 }
 
-                // Any state other than SaleItems triggers CancelSale, so an open receipt is
+                // The SaleItems state (an open receipt) triggers CancelSale, so the receipt is
                 // cleared before StartSale. The cancel result is ignored.
-                if (cihazDurum != InposEcrState.SaleItems)
+                if (cihazDurum == InposEcrState.SaleItems)
                 {
                     InposExtError durum = Inpos.InposExt.CancelSale(timeout);
                 }
@@ -635,15 +635,19 @@ namespace RalvaBex
                         else
                         {
                             Durumla("Ödeme bilgisi gönderme başarısız. Hata: " + (int)ret2 + " (" + ret2 + ")\n" + ErrorDetailString(), true);
+                            return false;
                         }
                     }
+                    else
+                        return false;
                 }
                 else
                 {
                     Durumla("Satış başlatılamadı. Hata: " + (int)ret + " (" + ret + ")\n" + ErrorDetailString(), true);
+                    return false;
                 }
-                // This returns true even when StartSale, adding lines or EndSale failed. Those
-                // failures are only logged, so the timer still marks the row as done.
+                // A failed StartSale, line add or EndSale returns false above, so the timer
+                // leaves the row waiting.
                 return true;
             }
             catch (Exception ex)
@@ -690,7 +694,7 @@ namespace RalvaBex
                         saleItem.unit = Unit.Adet;
                         if (SaleType == InposSaleType.Invoiced)
                         {
-                            InposExt.AddSaleItem(timeout, ref saleItem, ref totals);
+                            ret2 = InposExt.AddSaleItem(timeout, ref saleItem, ref totals);
                             salesActive = true;
                         }
                         else
@@ -802,6 +806,10 @@ namespace RalvaBex
             {
                 MessageBox.Show("ERROR, SQL bağlantısı kurulamadı!");
             }
+            finally
+            {
+                baglanti.Dispose();
+            }
         }
 
         private void frmServis_Resize(object sender, EventArgs e)
@@ -811,8 +819,9 @@ namespace RalvaBex
                 this.Hide();
                 notifyicon.Visible = true;
                 notifyicon.Text = "RalvaBex";
-                // The double-click handler is added again on every minimise, so one double-click
-                // runs it several times.
+                // The double-click handler is removed before it is added, so it is attached once
+                // however often the window is minimised.
+                notifyicon.MouseDoubleClick -= new MouseEventHandler(MyIcon_MouseDoubleClick);
                 notifyicon.MouseDoubleClick += new MouseEventHandler(MyIcon_MouseDoubleClick);
             }
         }
@@ -824,74 +833,83 @@ namespace RalvaBex
         }
         bool bekle = false;
         /// <summary>
-        /// The bekle flag keeps a new tick from starting work while one is still running. An
-        /// exception before it is reset to false would stop all further processing.
+        /// The bekle flag keeps a new tick from starting work while one is still running. It is
+        /// reset in finally, so an exception does not stop further processing.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             if (!bekle)
             {
                 bekle = true;
-                // Each tick takes one pending row. The FisNo values XRAPORU, ZRAPORU, IPTAL and
-                // BELGEKAPAT are commands, and any other value is a sale. BELGEKAPAT is handled
-                // only for Hugin; on Inpos it is treated as a sale.
-                YzModel model = DB.YazarkasaModel(db.con());
-                if (model != null)
+                try
                 {
-                    if (chbInpos.Checked)
+                    // Each tick takes one pending row. The FisNo values XRAPORU, ZRAPORU, IPTAL and
+                    // BELGEKAPAT are commands, and any other value is a sale. BELGEKAPAT is handled
+                    // only for Hugin; on Inpos it is treated as a sale.
+                    YzModel model = DB.YazarkasaModel(db.con());
+                    if (model != null)
                     {
-                        if (model.FisNo == "XRAPORU")
+                        bool satildi = true;
+                        if (chbInpos.Checked)
                         {
-                            Rapor(true);
+                            if (model.FisNo == "XRAPORU")
+                            {
+                                Rapor(true);
+                            }
+                            else if (model.FisNo == "ZRAPORU")
+                            {
+                                Rapor(false);
+                            }
+                            else if (model.FisNo == "IPTAL")
+                            {
+                                SatisIptal();
+                            }
+                            else
+                            {
+                                satildi = InposSat(model);
+                            }
                         }
-                        else if (model.FisNo == "ZRAPORU")
+                        // When both devices are enabled, the same row is sent to both; Hugin waits
+                        // until the Inpos sale of the row has gone through, so a retry prints it once.
+                        if (chbHugin.Checked && satildi)
                         {
-                            Rapor(false);
+                            if (model.FisNo == "XRAPORU")
+                            {
+                                String durum = Hugin.XRapor();
+                                // The Hugin result is flagged as an error when its text contains
+                                // "Hata".
+                                Durumla(durum, (durum.Contains("Hata")));
+                            }
+                            else if (model.FisNo == "ZRAPORU")
+                            {
+                                String durum = Hugin.ZRapor();
+                                Durumla(durum, (durum.Contains("Hata")));
+                            }
+                            else if (model.FisNo == "IPTAL")
+                            {
+                                String durum = Hugin.BelgeIptal();
+                                Durumla(durum, (durum.Contains("Hata")));
+                            }
+                            else if (model.FisNo == "BELGEKAPAT")
+                            {
+                                String durum = Hugin.BelgeKapat();
+                                Durumla(durum, (durum.Contains("Hata")));
+                            }
+                            else
+                            {
+                                Hugin.Gonder(model);
+                            }
                         }
-                        else if (model.FisNo == "IPTAL")
-                        {
-                            SatisIptal();
-                        }
-                        else
-                        {
-                            InposSat(model);
-                        }
+                        // A failed Inpos sale leaves the row waiting, so the next tick tries it again;
+                        // otherwise it is marked OK. The Id goes into the SQL text through string.Format.
+                        if (satildi)
+                            DB.Exec(db.con(), string.Format("update YazarkasaModel set CevapKodu = 'OK' where Id = {0}", model.Id));
                     }
-                    // When both devices are enabled, the same row is sent to both.
-                    if (chbHugin.Checked)
-                    {
-                        if (model.FisNo == "XRAPORU")
-                        {
-                            String durum = Hugin.XRapor();
-                            // The Hugin result is flagged as an error when its text contains
-                            // "Hata".
-                            Durumla(durum, (durum.Contains("Hata")));
-                        }
-                        else if (model.FisNo == "ZRAPORU")
-                        {
-                            String durum = Hugin.ZRapor();
-                            Durumla(durum, (durum.Contains("Hata")));
-                        }
-                        else if (model.FisNo == "IPTAL")
-                        {
-                            String durum = Hugin.BelgeIptal();
-                            Durumla(durum, (durum.Contains("Hata")));
-                        }
-                        else if (model.FisNo == "BELGEKAPAT")
-                        {
-                            String durum = Hugin.BelgeKapat();
-                            Durumla(durum, (durum.Contains("Hata")));
-                        }
-                        else
-                        {
-                            Hugin.Gonder(model);
-                        }
-                    }
-                    // The row is marked OK whatever the device result was, so it is never retried.
-                    // The Id goes into the SQL text through string.Format.
-                    DB.Exec(db.con(), string.Format("update YazarkasaModel set CevapKodu = 'OK' where Id = {0}", model.Id));
                 }
-                bekle = false;
+                finally
+                {
+                    bekle = false;
+                }
             }
         }
 
@@ -973,6 +991,8 @@ namespace RalvaBex
             {
                 components.Dispose();
             }
+            if (disposing)
+                notifyicon.Dispose();
             base.Dispose(disposing);
         }
 

@@ -102,6 +102,21 @@ namespace RalvaBex.Tests
         }
 
         [Fact]
+        public void BasarisizSatisBekler_AcikKalanFisIptalEdilipYenidenSatilir()
+        {
+            using (frmServis frm = Ac("Inpos", "True", "InposSeriNo", "AB1234567890"))
+            {
+                const string limitUstu = @"[{""UrunAdi"":""TV"",""KdvOran"":20,""Fiyat"":6000.00,""Miktar"":1,""Tutar"":0,""KisimNo"":1}]";
+                Assert.Contains("Satış limitini aştınız", Isle(frm, "1004", 0, limitUstu));
+                Assert.Equal(new string[] { null }, Cevaplar());
+                // The line corrected in the queue: the receipt left open on the device is cancelled and the row sold.
+                using (SqlConnection con = sql.Baglanti()) con.Execute("update YazarkasaModel set Satirlar = @ikiSatir", new { ikiSatir });
+                Assert.Contains("Ödeme isteği gönderildi", Isle(frm, null));
+                Assert.Equal(new[] { "OK" }, Cevaplar());
+            }
+        }
+
+        [Fact]
         public void KomutlarInposa()
         {
             using (frmServis frm = Ac("Inpos", "True", "InposSeriNo", "AB1234567890"))
