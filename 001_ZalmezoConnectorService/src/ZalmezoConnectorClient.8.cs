@@ -2,7 +2,6 @@ using Zalmezo.Connector.Service.ZalmezoServiceInterface;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data.SqlClient;
-using System.IO;
 using System.Xml;
 
 namespace Zalmezo.Connector.Service
