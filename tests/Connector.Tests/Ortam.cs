@@ -34,7 +34,7 @@ namespace Connector.Tests
             Kok = kok;
             string Yol(string p) => "\"" + Path.Combine(kok, p) + "\"";
             Baslat(Yol($"stubs/SqlServer/bin/{yapi}/net10.0/SqlServer.dll") + $" --port {SqlPort} --data \"{Klasor}/sql\"" +
-                " --sql Zalmezo=" + Yol("001_ZalmezoConnectorService/sql/schema.sql") + " --sql Zalmezo=" + Yol("stubs/ZalmezoService/entegrator.sql"));
+                " --sql Zalmezo=" + Yol("ZalmezoConnectorService/sql/schema.sql") + " --sql Zalmezo=" + Yol("stubs/ZalmezoService/entegrator.sql"));
             Baslat(Yol($"stubs/ZalmezoService/bin/{yapi}/net10.0/ZalmezoService.dll") + $" --port {WsPort}");
             Sorgu("UPDATE ENTEGRATOR SET wsadres = @p0", $"https://localhost:{WsPort}/");
             File.WriteAllText(Path.Combine(Tools.ExecutingAssemblyLocation, "integrator_config.ini"),

@@ -39,7 +39,7 @@ namespace Connector.Tests
         [Fact]
         public void OverrideDatabaseConfiguration_SonrakiYuklemeVeGirisDigerVeritabanina()
         {
-            foreach (string komut in Regex.Split(File.ReadAllText(Path.Combine(Ortam.Kok, "001_ZalmezoConnectorService/sql/schema.sql")), @"^\s*GO\s*$", RegexOptions.Multiline))
+            foreach (string komut in Regex.Split(File.ReadAllText(Path.Combine(Ortam.Kok, "ZalmezoConnectorService/sql/schema.sql")), @"^\s*GO\s*$", RegexOptions.Multiline))
                 Ortam.VeritabaniSorgu("Zalmezo2", komut);
             Ortam.VeritabaniSorgu("Zalmezo2", "INSERT INTO ENTEGRATOR (ortam, wsadres, wsuser, wspassword) VALUES (@p0, @p1, @p2, @p3)",
                 "TEST", Ortam.Sorgu("SELECT wsadres FROM ENTEGRATOR").Single()[0] + "ikinci", "alici", "Alici.123");

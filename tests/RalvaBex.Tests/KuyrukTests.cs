@@ -26,7 +26,7 @@ namespace RalvaBex.Tests
         {
             // The stand-in is built in this assembly's configuration (tests/RalvaBex.Tests/bin/<Configuration>/net48).
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'), kok = Path.GetFullPath(Path.Combine(bin, "../../../../.."));
-            islem.StartInfo = new ProcessStartInfo("dotnet", string.Format("\"{0}/stubs/SqlServer/bin/{1}/net10.0/SqlServer.dll\" --port {2} --data \"{3}\" --sql \"RalvaBex={0}/002_RalvaBex/sql/schema.sql\"", kok, Path.GetFileName(Path.GetDirectoryName(bin)), Sunucu.Split(',')[1], klasor)) { UseShellExecute = false, RedirectStandardOutput = true };
+            islem.StartInfo = new ProcessStartInfo("dotnet", string.Format("\"{0}/stubs/SqlServer/bin/{1}/net10.0/SqlServer.dll\" --port {2} --data \"{3}\" --sql \"RalvaBex={0}/RalvaBex/sql/schema.sql\"", kok, Path.GetFileName(Path.GetDirectoryName(bin)), Sunucu.Split(',')[1], klasor)) { UseShellExecute = false, RedirectStandardOutput = true };
             ManualResetEventSlim hazir = new ManualResetEventSlim();
             islem.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("listening")) hazir.Set(); };
             islem.Start();

@@ -1,8 +1,0 @@
-using Newtonsoft.Json;
-
-namespace Zalmezo.Connector.Service
-{
-    public partial class ZalmezoConnectorClient : IZalmezoConnector
-    {
-    }
-}
