@@ -38,7 +38,7 @@ namespace Zalmezo.Connector.Service
                 {
                     // With no creation end date, the search runs up to one day after the current
                     // local time, so invoices created today are still included.
-                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = DateTime.Now.AddDays(1.0);
+                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = DateTime.Now.AddDays(1);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATESpecified = true;
                 }
                 if (!string.IsNullOrEmpty(obj.FaturaBaslangicTarihi?.ToString()))
@@ -84,18 +84,17 @@ namespace Zalmezo.Connector.Service
                 {
                     getInvoiceRequestINVOICE_SEARCH_KEY.UUID = obj.ETTN?.Value;
                 }
-                string text = obj.Yon?.Value;
+                string yon = obj.Yon?.Value;
                 // Direction is the only required field; without it the method returns a plain
                 // message instead of JSON, and no service call is made.
-                if (string.IsNullOrEmpty(text))
+                if (string.IsNullOrEmpty(yon))
                 {
-                    result = "Fatura yönü belirtilmeden istek gönderilemez.";
-                    return result;
+                    return "Fatura yönü belirtilmeden istek gönderilemez.";
                 }
                 // GIDEN becomes OUT and GELEN becomes IN. Any other value is passed through
                 // unchanged, and the folder choice below treats anything not starting with "IN" as
                 // outgoing.
-                getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION = text.Replace("GIDEN", "OUT").Replace("GELEN", "IN");
+                getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION = yon.Replace("GIDEN", "OUT").Replace("GELEN", "IN");
                 GetInvoiceRequest getInvoiceRequest = new GetInvoiceRequest();
                 // Only an explicit true for Icerik asks for content (HEADER_ONLY "N"); when it is
                 // missing or false, only headers come back, CONTENT stays null and the loop skips
@@ -105,44 +104,40 @@ namespace Zalmezo.Connector.Service
                 getInvoiceRequest.REQUEST_HEADER = _requestHeader;
                 if (!string.IsNullOrEmpty(jobject.FaturaAramaKriteri.FaturaGetir.FaturaIcerikTipi?.Value))
                 {
-                    string text2 = jobject.FaturaAramaKriteri.FaturaGetir.FaturaIcerikTipi?.Value;
-                    if (!(text2 == "XML"))
-                    {
-                        if (!(text2 == "PDF"))
-                        {
-                            string text3 = jobject.FaturaAramaKriteri.FaturaGetir.FaturaIcerikTipi?.Value;
-                            // Any content type other than XML, PDF or ZIP is requested as XML; ZIP
-                            // maps to ALL. When no content type is given at all,
-                            // INVOICE_CONTENT_TYPE keeps its default, and later the file extension
-                            // stays "xml" unless that default is PDF or ALL.
-                            getInvoiceRequest.INVOICE_CONTENT_TYPE = (text3 == "ZIP") ? INVOICE_CONTENT_TYPE.ALL : INVOICE_CONTENT_TYPE.XML;
-                        }
-                        else
-                        {
-                            getInvoiceRequest.INVOICE_CONTENT_TYPE = INVOICE_CONTENT_TYPE.PDF;
-                        }
-                    }
-                    else
+                    string icerikTipi = jobject.FaturaAramaKriteri.FaturaGetir.FaturaIcerikTipi?.Value;
+                    if (icerikTipi == "XML")
                     {
                         getInvoiceRequest.INVOICE_CONTENT_TYPE = INVOICE_CONTENT_TYPE.XML;
                     }
+                    else if (icerikTipi == "PDF")
+                    {
+                        getInvoiceRequest.INVOICE_CONTENT_TYPE = INVOICE_CONTENT_TYPE.PDF;
+                    }
+                    else
+                    {
+                        // Any content type other than XML, PDF or ZIP is requested as XML; ZIP
+                        // maps to ALL. When no content type is given at all,
+                        // INVOICE_CONTENT_TYPE keeps its default, and later the file extension
+                        // stays "xml" unless that default is PDF or ALL.
+                        getInvoiceRequest.INVOICE_CONTENT_TYPE = (icerikTipi == "ZIP") ? INVOICE_CONTENT_TYPE.ALL : INVOICE_CONTENT_TYPE.XML;
+                    }
                 }
                 Tools.logTrace("ZALMEZO_GetInvoice() servicerequest: " + getInvoiceRequest.ToJSONString(), _traceLog);
-                INVOICE[] invoice = _service.GetInvoice(getInvoiceRequest);
-                Tools.logTrace("ZALMEZO_GetInvoice() serviceresponse: " + invoice.ToJSONString(), _traceLog);
-                Tools.logTrace("ZALMEZO_GetInvoice() invoicelistcount: " + invoice.Count<INVOICE>(), _traceLog);
-                Tools.logTrace("ZALMEZO_GetInvoice() invoicelistlength: " + invoice.Length.ToString(), _traceLog);
+                INVOICE[] invoices = _service.GetInvoice(getInvoiceRequest);
+                Tools.logTrace("ZALMEZO_GetInvoice() serviceresponse: " + invoices.ToJSONString(), _traceLog);
+                Tools.logTrace("ZALMEZO_GetInvoice() invoicelistcount: " + invoices.Count(), _traceLog);
+                Tools.logTrace("ZALMEZO_GetInvoice() invoicelistlength: " + invoices.Length.ToString(), _traceLog);
                 // One connection is opened for the whole batch, even when no XML rows will be
                 // written.
                 using (SqlConnection sqlConnection = new SqlConnection(_databaseServerConfigurationEntity.ConnectionString))
                 {
                     sqlConnection.Open();
-                    foreach (INVOICE invoice2 in invoice)
+                    foreach (INVOICE invoice in invoices)
                     {
-                        if (invoice2.CONTENT != null)
+                        if (invoice.CONTENT != null)
                         {
-                            string text4 = string.Empty;
-                            string text5 = "xml";
+                            string saveFolder = string.Empty;
+                            string extension = "xml";
                             // The folder is created on first use, and each invoice is filed by
                             // direction, incoming or outgoing.
                             if (getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION.StartsWith("IN"))
@@ -151,7 +146,7 @@ namespace Zalmezo.Connector.Service
                                 {
                                     System.IO.Directory.CreateDirectory(_databaseServerConfigurationEntity.GelenDir);
                                 }
-                                text4 = _databaseServerConfigurationEntity.GelenDir;
+                                saveFolder = _databaseServerConfigurationEntity.GelenDir;
                             }
                             else
                             {
@@ -159,7 +154,7 @@ namespace Zalmezo.Connector.Service
                                 {
                                     System.IO.Directory.CreateDirectory(_databaseServerConfigurationEntity.GidenDir);
                                 }
-                                text4 = _databaseServerConfigurationEntity.GidenDir;
+                                saveFolder = _databaseServerConfigurationEntity.GidenDir;
                             }
                             try
                             {
@@ -167,134 +162,118 @@ namespace Zalmezo.Connector.Service
                                 // content is written to disk without a database record.
                                 if (getInvoiceRequest.INVOICE_CONTENT_TYPE == INVOICE_CONTENT_TYPE.XML)
                                 {
-                                    InvoiceType invoiceType = InvoiceType.DeserializeF(System.Text.Encoding.UTF8.GetString(invoice2.CONTENT.Value));
-                                    SqlCommand sqlCommand2 = new SqlCommand("SELECT uuid, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE uuid=@uuid and aktif=1", sqlConnection);
-                                    sqlCommand2.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
-                                    object obj3 = sqlCommand2.ExecuteScalar();
+                                    InvoiceType invoiceType = InvoiceType.DeserializeF(System.Text.Encoding.UTF8.GetString(invoice.CONTENT.Value));
+                                    SqlCommand select = new SqlCommand("SELECT uuid, aktif FROM [dbo].[" + _databaseTable.FaturaTableName + "] WHERE uuid=@uuid and aktif=1", sqlConnection);
+                                    select.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
+                                    object invoiceUUIDResult = select.ExecuteScalar();
                                     // The row is inserted only when no active row has the UUID,
                                     // which is unique to each invoice (another sender may use the
                                     // same invoice number); otherwise the UPDATE below rewrites the
                                     // row with that UUID.
-                                    if (string.IsNullOrEmpty((string)obj3))
+                                    if (string.IsNullOrEmpty((string)invoiceUUIDResult))
                                     {
-                                        string cmdText = "INSERT INTO [dbo].[" + _databaseTable.FaturaTableName + "] ( [statu],[yon],[odenecektutar],[fatura_tarih],[dosya_adi],[elektronik],[olusturma_tarihi],[aktif],[guncellenme_tarihi],[fatura_tipi],[fatura_senaryo],[faturano],[currencycode],[uuid],[ubldosya],[okundu],[arsiv],[irsaliye_ref],[irsaliye_tarihi],[red_sebebi],[doviz_kuru],[gonderici_birim],[posta_kutusu],[iptal_tarihi],[earsiv],[gonderici_unvan],[gonderici_vkn],[alici_unvan],[alici_vkn] ) VALUES ( @statu,@yon,@odenecektutar,@fatura_tarih,@dosya_adi,@elektronik,@olusturma_tarihi,@aktif,@guncellenme_tarihi,@fatura_tipi,@fatura_senaryo,@faturano,@currencycode,@uuid,@ubldosya,@okundu,@arsiv,@irsaliye_ref,@irsaliye_tarihi,@red_sebebi,@doviz_kuru,@gonderici_birim,@posta_kutusu,@iptal_tarihi,@earsiv,@gonderici_unvan,@gonderici_vkn,@alici_unvan,@alici_vkn)";
+                                        string tableSQL = "INSERT INTO [dbo].[" + _databaseTable.FaturaTableName + "] ( [statu],[yon],[odenecektutar],[fatura_tarih],[dosya_adi],[elektronik],[olusturma_tarihi],[aktif],[guncellenme_tarihi],[fatura_tipi],[fatura_senaryo],[faturano],[currencycode],[uuid],[ubldosya],[okundu],[arsiv],[irsaliye_ref],[irsaliye_tarihi],[red_sebebi],[doviz_kuru],[gonderici_birim],[posta_kutusu],[iptal_tarihi],[earsiv],[gonderici_unvan],[gonderici_vkn],[alici_unvan],[alici_vkn] ) VALUES ( @statu,@yon,@odenecektutar,@fatura_tarih,@dosya_adi,@elektronik,@olusturma_tarihi,@aktif,@guncellenme_tarihi,@fatura_tipi,@fatura_senaryo,@faturano,@currencycode,@uuid,@ubldosya,@okundu,@arsiv,@irsaliye_ref,@irsaliye_tarihi,@red_sebebi,@doviz_kuru,@gonderici_birim,@posta_kutusu,@iptal_tarihi,@earsiv,@gonderici_unvan,@gonderici_vkn,@alici_unvan,@alici_vkn)";
                                         // Despatch references are stored as comma-joined lists,
                                         // with dates kept in the same order; two references give
                                         // something like "A1,A2" and "2024-01-05
                                         // 00:00:00,2024-01-06 00:00:00".
-                                        string irsaliye_ref = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.ID).Select((IDType t) => t.Value).ToArray<string>());
-                                        string irsaliye_tarihi = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.IssueDate).Select((IssueDateType t) => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray<string>());
-                                        SqlCommand sqlCommand3 = new SqlCommand(cmdText, sqlConnection);
-                                        sqlCommand3.Parameters.AddWithValue("@statu", string.Concat(new string[]
-                                        {
-                                            invoice2.HEADER.STATUS,
-                                            " - ",
-                                            invoice2.HEADER.STATUS_DESCRIPTION
-                                        }));
+                                        string irsaliye_ref = invoiceType.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select(t => t.ID).Select(t => t.Value).ToArray());
+                                        string irsaliye_tarihi = invoiceType.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select(t => t.IssueDate).Select(t => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray());
+                                        SqlCommand insert = new SqlCommand(tableSQL, sqlConnection);
+                                        insert.Parameters.AddWithValue("@statu", invoice.HEADER.STATUS + " - " + invoice.HEADER.STATUS_DESCRIPTION);
                                         // The yon column stores 1 for outgoing and 2 for anything
                                         // else.
-                                        sqlCommand3.Parameters.AddWithValue("@yon", (getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION == "OUT") ? 1 : 2);
-                                        sqlCommand3.Parameters.AddWithValue("@odenecektutar", invoice2.HEADER.PAYABLE_AMOUNT.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@fatura_tarih", invoice2.HEADER.ISSUE_DATE);
-                                        sqlCommand3.Parameters.AddWithValue("@dosya_adi", invoice2.HEADER.FILENAME);
+                                        insert.Parameters.AddWithValue("@yon", (getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION == "OUT") ? 1 : 2);
+                                        insert.Parameters.AddWithValue("@odenecektutar", invoice.HEADER.PAYABLE_AMOUNT.Value);
+                                        insert.Parameters.AddWithValue("@fatura_tarih", invoice.HEADER.ISSUE_DATE);
+                                        insert.Parameters.AddWithValue("@dosya_adi", invoice.HEADER.FILENAME);
                                         // elektronik is the inverse of the e-archive flag, and
                                         // earsiv stores the flag itself.
-                                        sqlCommand3.Parameters.AddWithValue("@elektronik", !invoice2.HEADER.EARCHIVE);
-                                        sqlCommand3.Parameters.AddWithValue("@olusturma_tarihi", invoice2.HEADER.CDATE);
-                                        sqlCommand3.Parameters.AddWithValue("@aktif", 1);
-                                        sqlCommand3.Parameters.AddWithValue("@guncellenme_tarihi", DateTime.Now);
-                                        sqlCommand3.Parameters.AddWithValue("@fatura_tipi", (invoiceType.InvoiceTypeCode?.Value));
-                                        sqlCommand3.Parameters.AddWithValue("@fatura_senaryo", invoice2.HEADER.PROFILEID);
-                                        sqlCommand3.Parameters.AddWithValue("@faturano", (invoiceType.ID?.Value ?? string.Empty));
+                                        insert.Parameters.AddWithValue("@elektronik", !invoice.HEADER.EARCHIVE);
+                                        insert.Parameters.AddWithValue("@olusturma_tarihi", invoice.HEADER.CDATE);
+                                        insert.Parameters.AddWithValue("@aktif", 1);
+                                        insert.Parameters.AddWithValue("@guncellenme_tarihi", DateTime.Now);
+                                        insert.Parameters.AddWithValue("@fatura_tipi", invoiceType.InvoiceTypeCode?.Value);
+                                        insert.Parameters.AddWithValue("@fatura_senaryo", invoice.HEADER.PROFILEID);
+                                        insert.Parameters.AddWithValue("@faturano", invoiceType.ID?.Value ?? string.Empty);
                                         // An absent or empty document currency is stored as TRY.
-                                        sqlCommand3.Parameters.AddWithValue("@currencycode", (string.IsNullOrEmpty(invoiceType.DocumentCurrencyCode?.Value)) ? "TRY" : invoiceType.DocumentCurrencyCode.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@ubldosya", invoice2.CONTENT.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@okundu", invoice2.HEADER.MARKED ? "1" : "0");
-                                        sqlCommand3.Parameters.AddWithValue("@arsiv", DBNull.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@irsaliye_ref", irsaliye_ref);
-                                        sqlCommand3.Parameters.AddWithValue("@irsaliye_tarihi", irsaliye_tarihi);
-                                        sqlCommand3.Parameters.AddWithValue("@red_sebebi", invoice2.HEADER.RESPONSE_CODE + " - " + invoice2.HEADER.RESPONSE_DESCRIPTION);
-                                        SqlParameterCollection parameters = sqlCommand3.Parameters;
-                                        string parameterName = "@doviz_kuru";
-                                        decimal? calculationRate = invoiceType.PricingExchangeRate?.CalculationRate?.Value;
+                                        insert.Parameters.AddWithValue("@currencycode", string.IsNullOrEmpty(invoiceType.DocumentCurrencyCode?.Value) ? "TRY" : invoiceType.DocumentCurrencyCode.Value);
+                                        insert.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
+                                        insert.Parameters.AddWithValue("@ubldosya", invoice.CONTENT.Value);
+                                        insert.Parameters.AddWithValue("@okundu", invoice.HEADER.MARKED ? "1" : "0");
+                                        insert.Parameters.AddWithValue("@arsiv", DBNull.Value);
+                                        insert.Parameters.AddWithValue("@irsaliye_ref", irsaliye_ref);
+                                        insert.Parameters.AddWithValue("@irsaliye_tarihi", irsaliye_tarihi);
+                                        insert.Parameters.AddWithValue("@red_sebebi", invoice.HEADER.RESPONSE_CODE + " - " + invoice.HEADER.RESPONSE_DESCRIPTION);
                                         // With no exchange rate, zero is stored rather than NULL.
-                                        parameters.AddWithValue(parameterName, calculationRate ?? default(decimal));
-                                        sqlCommand3.Parameters.AddWithValue("@gonderici_birim", invoice2.HEADER.FROM);
-                                        sqlCommand3.Parameters.AddWithValue("@posta_kutusu", invoice2.HEADER.TO);
-                                        sqlCommand3.Parameters.AddWithValue("@iptal_tarihi", DBNull.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@earsiv", invoice2.HEADER.EARCHIVE);
-                                        sqlCommand3.Parameters.AddWithValue("@gonderici_unvan", invoiceType.AccountingSupplierParty.Party.PartyName.Name.Value);
+                                        insert.Parameters.AddWithValue("@doviz_kuru", invoiceType.PricingExchangeRate?.CalculationRate?.Value ?? 0);
+                                        insert.Parameters.AddWithValue("@gonderici_birim", invoice.HEADER.FROM);
+                                        insert.Parameters.AddWithValue("@posta_kutusu", invoice.HEADER.TO);
+                                        insert.Parameters.AddWithValue("@iptal_tarihi", DBNull.Value);
+                                        insert.Parameters.AddWithValue("@earsiv", invoice.HEADER.EARCHIVE);
+                                        insert.Parameters.AddWithValue("@gonderici_unvan", invoiceType.AccountingSupplierParty.Party.PartyName.Name.Value);
                                         // The first party identification with scheme VKN or TCKN
                                         // is used; if there is none, FirstOrDefault returns null,
                                         // and the exception is logged by the inner catch.
-                                        sqlCommand3.Parameters.AddWithValue("@gonderici_vkn", invoiceType.AccountingSupplierParty.Party.PartyIdentification.Where((PartyIdentificationType t) => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault<PartyIdentificationType>().ID.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@alici_unvan", invoiceType.AccountingCustomerParty.Party.PartyName.Name.Value);
-                                        sqlCommand3.Parameters.AddWithValue("@alici_vkn", invoiceType.AccountingCustomerParty.Party.PartyIdentification.Where((PartyIdentificationType t) => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault<PartyIdentificationType>().ID.Value);
-                                        sqlCommand3.ExecuteNonQuery();
+                                        insert.Parameters.AddWithValue("@gonderici_vkn", invoiceType.AccountingSupplierParty.Party.PartyIdentification.Where(t => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault().ID.Value);
+                                        insert.Parameters.AddWithValue("@alici_unvan", invoiceType.AccountingCustomerParty.Party.PartyName.Name.Value);
+                                        insert.Parameters.AddWithValue("@alici_vkn", invoiceType.AccountingCustomerParty.Party.PartyIdentification.Where(t => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault().ID.Value);
+                                        insert.ExecuteNonQuery();
                                     }
                                     else
                                     {
                                         // The UUID appears only in the WHERE clause, so an update
                                         // never changes it.
-                                        string cmdText2 = "UPDATE [dbo].[" + _databaseTable.FaturaTableName + "] SET [statu] = @statu    ,[faturano] = @faturano    ,[yon] = @yon    ,[odenecektutar] = @odenecektutar    ,[fatura_tarih] = @fatura_tarih    ,[dosya_adi] = @dosya_adi    ,[elektronik] = @elektronik    ,[olusturma_tarihi] = @olusturma_tarihi    ,[aktif] = @aktif    ,[guncellenme_tarihi] = @guncellenme_tarihi    ,[fatura_tipi] = @fatura_tipi    ,[fatura_senaryo] = @fatura_senaryo    ,[currencycode] = @currencycode    ,[ubldosya] = @ubldosya    ,[okundu] = @okundu    ,[arsiv] = @arsiv    ,[irsaliye_ref] = @irsaliye_ref    ,[irsaliye_tarihi] = @irsaliye_tarihi    ,[red_sebebi] = @red_sebebi    ,[doviz_kuru] = @doviz_kuru    ,[gonderici_birim] = @gonderici_birim    ,[posta_kutusu] = @posta_kutusu    ,[iptal_tarihi] = @iptal_tarihi    ,[earsiv] = @earsiv    ,[gonderici_unvan] = @gonderici_unvan    ,[gonderici_vkn] = @gonderici_vkn    ,[alici_unvan] = @alici_unvan    ,[alici_vkn] = @alici_vkn    WHERE uuid=@uuid ";
-                                        string irsaliye_ref2 = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.ID).Select((IDType t) => t.Value).ToArray<string>());
-                                        string irsaliye_tarihi2 = (invoiceType.DespatchDocumentReference == null) ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select((DocumentReferenceType t) => t.IssueDate).Select((IssueDateType t) => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray<string>());
-                                        SqlCommand sqlCommand4 = new SqlCommand(cmdText2, sqlConnection);
-                                        sqlCommand4.Parameters.AddWithValue("@statu", string.Concat(new string[]
-                                        {
-                                            invoice2.HEADER.STATUS,
-                                            " - ",
-                                            invoice2.HEADER.STATUS_DESCRIPTION
-                                        }));
-                                        sqlCommand4.Parameters.AddWithValue("@yon", (getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION == "OUT") ? 1 : 2);
-                                        sqlCommand4.Parameters.AddWithValue("@odenecektutar", invoice2.HEADER.PAYABLE_AMOUNT.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@fatura_tarih", invoice2.HEADER.ISSUE_DATE);
-                                        sqlCommand4.Parameters.AddWithValue("@dosya_adi", invoice2.HEADER.FILENAME);
-                                        sqlCommand4.Parameters.AddWithValue("@elektronik", !invoice2.HEADER.EARCHIVE);
-                                        sqlCommand4.Parameters.AddWithValue("@olusturma_tarihi", invoice2.HEADER.CDATE);
-                                        sqlCommand4.Parameters.AddWithValue("@aktif", 1);
-                                        sqlCommand4.Parameters.AddWithValue("@guncellenme_tarihi", DateTime.Now);
-                                        sqlCommand4.Parameters.AddWithValue("@fatura_tipi", invoiceType.InvoiceTypeCode?.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@fatura_senaryo", invoice2.HEADER.PROFILEID);
-                                        sqlCommand4.Parameters.AddWithValue("@faturano", (invoiceType.ID?.Value ?? string.Empty));
-                                        sqlCommand4.Parameters.AddWithValue("@currencycode", (string.IsNullOrEmpty(invoiceType.DocumentCurrencyCode?.Value)) ? "TRY" : invoiceType.DocumentCurrencyCode.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@ubldosya", invoice2.CONTENT.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@okundu", invoice2.HEADER.MARKED ? "1" : "0");
-                                        sqlCommand4.Parameters.AddWithValue("@arsiv", DBNull.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@irsaliye_ref", irsaliye_ref2);
-                                        sqlCommand4.Parameters.AddWithValue("@irsaliye_tarihi", irsaliye_tarihi2);
-                                        sqlCommand4.Parameters.AddWithValue("@red_sebebi", invoice2.HEADER.RESPONSE_CODE + " - " + invoice2.HEADER.RESPONSE_DESCRIPTION);
-                                        SqlParameterCollection parameters2 = sqlCommand4.Parameters;
-                                        string parameterName2 = "@doviz_kuru";
-                                        decimal? calculationRate = invoiceType.PricingExchangeRate?.CalculationRate?.Value;
-                                        parameters2.AddWithValue(parameterName2, calculationRate ?? default(decimal));
-                                        sqlCommand4.Parameters.AddWithValue("@gonderici_birim", invoice2.HEADER.FROM);
-                                        sqlCommand4.Parameters.AddWithValue("@posta_kutusu", invoice2.HEADER.TO);
-                                        sqlCommand4.Parameters.AddWithValue("@iptal_tarihi", DBNull.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@earsiv", invoice2.HEADER.EARCHIVE);
-                                        sqlCommand4.Parameters.AddWithValue("@gonderici_unvan", invoiceType.AccountingSupplierParty.Party.PartyName.Name.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@gonderici_vkn", invoiceType.AccountingSupplierParty.Party.PartyIdentification.Where((PartyIdentificationType t) => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault<PartyIdentificationType>().ID.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@alici_unvan", invoiceType.AccountingCustomerParty.Party.PartyName.Name.Value);
-                                        sqlCommand4.Parameters.AddWithValue("@alici_vkn", invoiceType.AccountingCustomerParty.Party.PartyIdentification.Where((PartyIdentificationType t) => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault<PartyIdentificationType>().ID.Value);
-                                        sqlCommand4.ExecuteNonQuery();
+                                        string tableSQL = "UPDATE [dbo].[" + _databaseTable.FaturaTableName + "] SET [statu] = @statu    ,[faturano] = @faturano    ,[yon] = @yon    ,[odenecektutar] = @odenecektutar    ,[fatura_tarih] = @fatura_tarih    ,[dosya_adi] = @dosya_adi    ,[elektronik] = @elektronik    ,[olusturma_tarihi] = @olusturma_tarihi    ,[aktif] = @aktif    ,[guncellenme_tarihi] = @guncellenme_tarihi    ,[fatura_tipi] = @fatura_tipi    ,[fatura_senaryo] = @fatura_senaryo    ,[currencycode] = @currencycode    ,[ubldosya] = @ubldosya    ,[okundu] = @okundu    ,[arsiv] = @arsiv    ,[irsaliye_ref] = @irsaliye_ref    ,[irsaliye_tarihi] = @irsaliye_tarihi    ,[red_sebebi] = @red_sebebi    ,[doviz_kuru] = @doviz_kuru    ,[gonderici_birim] = @gonderici_birim    ,[posta_kutusu] = @posta_kutusu    ,[iptal_tarihi] = @iptal_tarihi    ,[earsiv] = @earsiv    ,[gonderici_unvan] = @gonderici_unvan    ,[gonderici_vkn] = @gonderici_vkn    ,[alici_unvan] = @alici_unvan    ,[alici_vkn] = @alici_vkn    WHERE uuid=@uuid ";
+                                        string irsaliye_ref = invoiceType.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select(t => t.ID).Select(t => t.Value).ToArray());
+                                        string irsaliye_tarihi = invoiceType.DespatchDocumentReference == null ? string.Empty : string.Join(",", invoiceType.DespatchDocumentReference.Select(t => t.IssueDate).Select(t => t.Value.ToString("yyyy-MM-dd HH:mm:ss")).ToArray());
+                                        SqlCommand update = new SqlCommand(tableSQL, sqlConnection);
+                                        update.Parameters.AddWithValue("@statu", invoice.HEADER.STATUS + " - " + invoice.HEADER.STATUS_DESCRIPTION);
+                                        update.Parameters.AddWithValue("@yon", (getInvoiceRequestINVOICE_SEARCH_KEY.DIRECTION == "OUT") ? 1 : 2);
+                                        update.Parameters.AddWithValue("@odenecektutar", invoice.HEADER.PAYABLE_AMOUNT.Value);
+                                        update.Parameters.AddWithValue("@fatura_tarih", invoice.HEADER.ISSUE_DATE);
+                                        update.Parameters.AddWithValue("@dosya_adi", invoice.HEADER.FILENAME);
+                                        update.Parameters.AddWithValue("@elektronik", !invoice.HEADER.EARCHIVE);
+                                        update.Parameters.AddWithValue("@olusturma_tarihi", invoice.HEADER.CDATE);
+                                        update.Parameters.AddWithValue("@aktif", 1);
+                                        update.Parameters.AddWithValue("@guncellenme_tarihi", DateTime.Now);
+                                        update.Parameters.AddWithValue("@fatura_tipi", invoiceType.InvoiceTypeCode?.Value);
+                                        update.Parameters.AddWithValue("@fatura_senaryo", invoice.HEADER.PROFILEID);
+                                        update.Parameters.AddWithValue("@faturano", invoiceType.ID?.Value ?? string.Empty);
+                                        update.Parameters.AddWithValue("@currencycode", string.IsNullOrEmpty(invoiceType.DocumentCurrencyCode?.Value) ? "TRY" : invoiceType.DocumentCurrencyCode.Value);
+                                        update.Parameters.AddWithValue("@uuid", invoiceType.UUID.Value);
+                                        update.Parameters.AddWithValue("@ubldosya", invoice.CONTENT.Value);
+                                        update.Parameters.AddWithValue("@okundu", invoice.HEADER.MARKED ? "1" : "0");
+                                        update.Parameters.AddWithValue("@arsiv", DBNull.Value);
+                                        update.Parameters.AddWithValue("@irsaliye_ref", irsaliye_ref);
+                                        update.Parameters.AddWithValue("@irsaliye_tarihi", irsaliye_tarihi);
+                                        update.Parameters.AddWithValue("@red_sebebi", invoice.HEADER.RESPONSE_CODE + " - " + invoice.HEADER.RESPONSE_DESCRIPTION);
+                                        update.Parameters.AddWithValue("@doviz_kuru", invoiceType.PricingExchangeRate?.CalculationRate?.Value ?? 0);
+                                        update.Parameters.AddWithValue("@gonderici_birim", invoice.HEADER.FROM);
+                                        update.Parameters.AddWithValue("@posta_kutusu", invoice.HEADER.TO);
+                                        update.Parameters.AddWithValue("@iptal_tarihi", DBNull.Value);
+                                        update.Parameters.AddWithValue("@earsiv", invoice.HEADER.EARCHIVE);
+                                        update.Parameters.AddWithValue("@gonderici_unvan", invoiceType.AccountingSupplierParty.Party.PartyName.Name.Value);
+                                        update.Parameters.AddWithValue("@gonderici_vkn", invoiceType.AccountingSupplierParty.Party.PartyIdentification.Where(t => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault().ID.Value);
+                                        update.Parameters.AddWithValue("@alici_unvan", invoiceType.AccountingCustomerParty.Party.PartyName.Name.Value);
+                                        update.Parameters.AddWithValue("@alici_vkn", invoiceType.AccountingCustomerParty.Party.PartyIdentification.Where(t => t.ID.schemeID == "VKN" || t.ID.schemeID == "TCKN").FirstOrDefault().ID.Value);
+                                        update.ExecuteNonQuery();
                                     }
                                 }
                                 else if (getInvoiceRequest.INVOICE_CONTENT_TYPE == INVOICE_CONTENT_TYPE.PDF)
                                 {
-                                    text5 = "pdf";
+                                    extension = "pdf";
                                 }
                                 else if (getInvoiceRequest.INVOICE_CONTENT_TYPE == INVOICE_CONTENT_TYPE.ALL)
                                 {
-                                    text5 = "zip";
+                                    extension = "zip";
                                 }
                             }
-                            catch (Exception value)
+                            catch (Exception ex)
                             {
                                 // A parsing or database error for one invoice is logged and the
                                 // loop goes on with the next one.
-                                Tools.logError(value.ToString());
+                                Tools.logError(ex.ToString());
                             }
                             finally
                             {
@@ -302,31 +281,30 @@ namespace Zalmezo.Connector.Service
                                 // content, even when parsing or the database step threw;
                                 // GetFileName strips any directory part from the provider's ID, so
                                 // the file always lands in the chosen folder.
-                                string text6 = System.IO.Path.Combine(text4, System.IO.Path.GetFileName(invoice2.ID + "." + text5));
-                                System.IO.File.WriteAllBytes(text6, invoice2.CONTENT.Value);
+                                System.IO.File.WriteAllBytes(System.IO.Path.Combine(saveFolder, System.IO.Path.GetFileName(invoice.ID + "." + extension)), invoice.CONTENT.Value);
                             }
                         }
                     }
                 }
                 // On success the full provider response, content included, is returned as JSON.
-                result = invoice.ToJSONString<INVOICE[]>();
+                result = invoices.ToJSONString();
             }
-            catch (FaultException<REQUEST_ERRORType> faultException)
+            catch (FaultException<REQUEST_ERRORType> ex)
             {
-                string text7 = xmlSerializeObject(faultException.Detail);
-                Tools.logError(faultException.ToString());
-                Tools.logError(text7);
-                result = text7;
+                string errorXml = xmlSerializeObject(ex.Detail);
+                Tools.logError(ex.ToString());
+                Tools.logError(errorXml);
+                result = errorXml;
             }
-            catch (FaultException faultException2)
+            catch (FaultException ex)
             {
-                Tools.logError(faultException2.ToString());
-                result = faultException2.Message;
+                Tools.logError(ex.ToString());
+                result = ex.Message;
             }
-            catch (Exception value2)
+            catch (Exception ex)
             {
-                Tools.logError(value2.ToString());
-                result = value2.Message;
+                Tools.logError(ex.ToString());
+                result = ex.Message;
             }
             return result;
         }
