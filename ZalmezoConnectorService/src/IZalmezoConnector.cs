@@ -30,8 +30,8 @@ namespace Zalmezo.Connector.Service {
         string ZALMEZO_SendInvoice(string sendInvoiceRequestJSON, string postaKutusu, bool earsiv);
         string ZALMEZO_GetInvoice(string getInvoiceRequestJSON);
         string ZALMEZO_GetInvoiceStatus(string getInvoiceStatusRequestJSON);
-        string ZALMEZO_MarkInvoice(string getInvoiceStatusRequestJSON);
-        string ZALMEZO_UnMarkInvoice(string getInvoiceStatusRequestJSON);
+        string ZALMEZO_MarkInvoice(string markInvoiceRequestJSON);
+        string ZALMEZO_UnMarkInvoice(string unMarkInvoiceRequestJSON);
         string ZALMEZO_AcceptInvoice(string acceptInvoiceJSON);
         string ZALMEZO_RejectInvoice(string rejectInvoiceJSON);
         string ZALMEZO_CancelInvoice(string cancelInvoiceJSON);

@@ -84,7 +84,7 @@ namespace Zalmezo.Connector.Service
                 GetUserListBinaryResponse res = _service.GetUserListBinary(req);
                 // The binary response is a compressed archive; each entry of the result holds one
                 // XML document as its value.
-                var d = Tools.zip2XmlNew(res.Item.Value);
+                var entries = Tools.zip2XmlNew(res.Item.Value);
 
                 // One connection and one transaction hold the whole refill: both tables are
                 // truncated once, then the users of every entry are added. Any failure rolls the
@@ -104,7 +104,7 @@ namespace Zalmezo.Connector.Service
                         SqlCommand deleteCommandGB = new SqlCommand("TRUNCATE TABLE [dbo].[" + _databaseTable.GibUserListGBName + "]", connection, transaction);
                         deleteCommandGB.ExecuteScalar();
 
-                        foreach (var pair in d)
+                        foreach (var pair in entries)
                         {
                             String content = pair.Value;
                             var doc = new XmlDocument();

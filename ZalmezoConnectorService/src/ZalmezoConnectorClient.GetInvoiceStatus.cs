@@ -35,8 +35,8 @@ namespace Zalmezo.Connector.Service
                 {
                     request.INVOICE.UUID = data.FaturaDurumu.ETTN;
                 }
-                var reponse = _service.GetInvoiceStatus(request);
-                return reponse.ToJSONString();
+                var response = _service.GetInvoiceStatus(request);
+                return response.ToJSONString();
             }
             catch (FaultException<REQUEST_ERRORType> error)
             {

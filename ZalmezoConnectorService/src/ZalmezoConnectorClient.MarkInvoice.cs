@@ -67,8 +67,8 @@ namespace Zalmezo.Connector.Service
 
                 // When neither FaturaNO nor ETTN is set, the empty request built above is still
                 // sent, with no header and no mark.
-                var mRespons = _service.MarkInvoice(request);
-                return mRespons.REQUEST_RETURN.ToJSONString();
+                var response = _service.MarkInvoice(request);
+                return response.REQUEST_RETURN.ToJSONString();
             }
 
             catch (FaultException<REQUEST_ERRORType> e)
@@ -132,8 +132,8 @@ namespace Zalmezo.Connector.Service
                     };
                 }
 
-                var mRespons = _service.MarkInvoice(request);
-                return mRespons.REQUEST_RETURN.ToJSONString();
+                var response = _service.MarkInvoice(request);
+                return response.REQUEST_RETURN.ToJSONString();
             }
             catch (FaultException<REQUEST_ERRORType> e)
             {

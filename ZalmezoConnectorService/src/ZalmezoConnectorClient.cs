@@ -56,8 +56,8 @@ namespace Zalmezo.Connector.Service
                     BypassProxyOnLocal = false,
                     HostNameComparisonMode = HostNameComparisonMode.StrongWildcard,
                     MaxBufferSize = int.MaxValue,
-                    MaxBufferPoolSize = 2147483647,
-                    MaxReceivedMessageSize = 2147483647,
+                    MaxBufferPoolSize = int.MaxValue,
+                    MaxReceivedMessageSize = int.MaxValue,
                     MessageEncoding = WSMessageEncoding.Text,
                     TextEncoding = System.Text.Encoding.UTF8,
                     TransferMode = TransferMode.Buffered,
@@ -183,15 +183,15 @@ namespace Zalmezo.Connector.Service
 
                     Tools.logTrace("ZALMEZO_Login() Login Request: " + loggedRequest.ToJSONString(), _traceLog);
 
-                    LoginResponse _response = _service.Login(request);
+                    LoginResponse response = _service.Login(request);
 
-                    Tools.logTrace("ZALMEZO_Login() Login Response: " + _response.ToJSONString(), _traceLog);
+                    Tools.logTrace("ZALMEZO_Login() Login Response: " + response.ToJSONString(), _traceLog);
 
                     // An empty SESSION_ID skips the database update and returns the text "TOKEN
                     // zaten alınmış" instead of a token.
-                    if (!string.IsNullOrEmpty(_response.SESSION_ID))
+                    if (!string.IsNullOrEmpty(response.SESSION_ID))
                     {
-                        _requestHeader.SESSION_ID = _response.SESSION_ID;
+                        _requestHeader.SESSION_ID = response.SESSION_ID;
 
                         // The table name is concatenated because SQL parameters cannot stand for
                         // identifiers; only the values are parameterised.
@@ -206,7 +206,7 @@ namespace Zalmezo.Connector.Service
                             // matches the ortam key written in that form; a different spelling in
                             // the INI still matches.
                             cmd.Parameters.AddWithValue("@environment", _environment.Trim().ToUpper());
-                            cmd.Parameters.AddWithValue("@token", _response.SESSION_ID);
+                            cmd.Parameters.AddWithValue("@token", response.SESSION_ID);
                             cmd.Parameters.AddWithValue("@wsuser", request.USER_NAME);
                             // The credentials actually used for the login are saved, so arguments
                             // passed in here replace the stored defaults for later sessions.
@@ -215,7 +215,7 @@ namespace Zalmezo.Connector.Service
                             cmd.ExecuteNonQuery();
                         }
 
-                        return _response.SESSION_ID;
+                        return response.SESSION_ID;
 
                     }
                     return "TOKEN zaten alınmış";
@@ -230,12 +230,12 @@ namespace Zalmezo.Connector.Service
             {
                 // Service-defined errors are serialized to XML and returned as the result, so
                 // callers get an error text from the same string return used for a session token.
-                var test = xmlSerializeObject(ex.Detail);
+                var errorXml = xmlSerializeObject(ex.Detail);
 
                 Tools.logError(ex.ToString());
-                Tools.logError(test);
+                Tools.logError(errorXml);
 
-                return test;
+                return errorXml;
             }
             catch (FaultException ex)
             {
@@ -260,14 +260,14 @@ namespace Zalmezo.Connector.Service
         {
             try
             {
-                LogoutRequest _request = new LogoutRequest
+                LogoutRequest request = new LogoutRequest
                 {
                     REQUEST_HEADER = _requestHeader
                 };
 
                 // _service is created only in ZALMEZO_Login, so Logout must be called after a login on
                 // the same instance or it ends in the general catch and returns false.
-                LogoutResponse _response = _service.Logout(_request);
+                LogoutResponse response = _service.Logout(request);
 
                 // The stored token is cleared only after the service accepted the logout; a fault
                 // leaves the database row unchanged.
@@ -287,10 +287,10 @@ namespace Zalmezo.Connector.Service
             }
             catch (FaultException<REQUEST_ERRORType> ex)
             {
-                var test = xmlSerializeObject(ex.Detail);
+                var errorXml = xmlSerializeObject(ex.Detail);
 
                 Tools.logError(ex.ToString());
-                Tools.logError(test);
+                Tools.logError(errorXml);
                 return false;
             }
             catch (FaultException ex)

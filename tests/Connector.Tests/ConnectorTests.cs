@@ -11,7 +11,7 @@ using Zalmezo.Connector.Service;
 namespace Connector.Tests
 {
     /// <summary>
-    /// Each connector job through ZalmezoConnectorClient, as the calling program uses it, against the
+    /// Each connector call through ZalmezoConnectorClient, as the calling program uses it, against the
     /// stand-ins; the account is "ornek" (VKN 1234567890), the other party "alici" (VKN 9876543210).
     /// </summary>
     public class ConnectorTests : IClassFixture<Ortam>
