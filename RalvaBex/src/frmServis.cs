@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Inpos;
-using RalvaBex;
 
 namespace RalvaBex
 {
@@ -334,7 +333,7 @@ namespace RalvaBex
                         inposBaglandi = true;
                         // salesLimit is in hundredths, so 123456 shows as 1234.56 TL. The two
                         // times arrive as Unix seconds.
-                        Durumla("INPOS Bağlandı." + Environment.NewLine + " Satış limiti: " + string.Format("{0:0.00}", salesLimit / 100.0).ToString() + " TL" + Environment.NewLine + " Son Z: " + InposExt.FromUnixTime(lastZ).ToString("dd.MM.yyyy HH:mm:ss") + Environment.NewLine + " Yazarkasa saati: " + InposExt.FromUnixTime(ecrDateTime).ToString("dd.MM.yyyy HH:mm:ss") + Environment.NewLine + " Etkin Cihaz: " + device, false);
+                        Durumla("INPOS Bağlandı." + Environment.NewLine + " Satış limiti: " + string.Format("{0:0.00}", salesLimit / 100.0) + " TL" + Environment.NewLine + " Son Z: " + InposExt.FromUnixTime(lastZ).ToString("dd.MM.yyyy HH:mm:ss") + Environment.NewLine + " Yazarkasa saati: " + InposExt.FromUnixTime(ecrDateTime).ToString("dd.MM.yyyy HH:mm:ss") + Environment.NewLine + " Etkin Cihaz: " + device, false);
                     }
                     // StateCallback is never assigned in this class, so the registration passes
                     // null.
@@ -573,7 +572,7 @@ namespace RalvaBex
                 // cleared before StartSale. The cancel result is ignored.
                 if (cihazDurum == InposEcrState.SaleItems)
                 {
-                    InposExtError durum = Inpos.InposExt.CancelSale(timeout);
+                    Inpos.InposExt.CancelSale(timeout);
                 }
 
                 // receipt is a struct field, so these writes reset its numbers in place.
@@ -586,9 +585,7 @@ namespace RalvaBex
                 if (ret == InposExtError.ConnectionError)
                 {
                     InposBaglan();
-                    InposExtError ret1;
-                    ret1 = Inpos.InposExt.StartSale(timeout);
-                    ret = ret1;
+                    ret = Inpos.InposExt.StartSale(timeout);
                 }
                 // Note that model is dereferenced here even though the null check above skips only
                 // the totalling.
@@ -668,11 +665,11 @@ namespace RalvaBex
                 InposEcrSaleState OldState;
                 InposSaleType SaleType = InposSaleType.Normal;
                 InposExt.SaleType(timeout, ref SaleType);
-                InposSaleReceipt receipt2 = new InposSaleReceipt();
+                InposSaleReceipt saleReceipt = new InposSaleReceipt();
                 Boolean salesActive = false;
                 InposExtError ret2 = 0;
                 InposEcrSaleTotals totals = new InposEcrSaleTotals();
-                Inpos.InposExt.SaleState(300, out OldState, ref totals, ref receipt2);
+                Inpos.InposExt.SaleState(300, out OldState, ref totals, ref saleReceipt);
                 Int32 sayi = 0;
                 if (saleItems.count == 0)
                 {
@@ -687,7 +684,7 @@ namespace RalvaBex
                         saleItem.unitPrice = (UInt64)Math.Round(satir.Fiyat * 100, MidpointRounding.AwayFromZero);
                         // Quantity is sent in thousandths, so 2 becomes 2000 and 0.25 kg becomes
                         // 250. The cast to UInt32 limits one line to about 4.29 million units.
-                        saleItem.multiplier = (UInt32)Math.Round(satir.Miktar * (Decimal)1000, MidpointRounding.AwayFromZero);
+                        saleItem.multiplier = (UInt32)Math.Round(satir.Miktar * 1000, MidpointRounding.AwayFromZero);
                         saleItem.discountRate = 0;
                         saleItem.discountAmount = 0;
                         saleItem.section = (byte)kisimNo;
