@@ -18,20 +18,20 @@ namespace Zalmezo.Connector.Service
             {
                 GetInvoiceRequestINVOICE_SEARCH_KEY getInvoiceRequestINVOICE_SEARCH_KEY = new GetInvoiceRequestINVOICE_SEARCH_KEY();
                 dynamic jobject = JObject.Parse(getInvoiceRequestJSON);
-                dynamic obj = jobject.FaturaAramaKriteri.FaturaGetir;
+                dynamic faturaGetir = jobject.FaturaAramaKriteri.FaturaGetir;
                 Tools.logTrace("ZALMEZO_GetInvoice() request: " + jobject, _traceLog);
                 // Each optional filter is copied only when present and non-empty, and its
                 // Specified flag is set with it, so unset fields are left out of the request.
                 // Dates and the limit are checked as text, since the parser reads a full
                 // timestamp as a date and a number as a number.
-                if (!string.IsNullOrEmpty(obj.OlusturmaBaslangicTarihi?.ToString()))
+                if (!string.IsNullOrEmpty(faturaGetir.OlusturmaBaslangicTarihi?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_START_DATE = Convert.ToDateTime(obj.OlusturmaBaslangicTarihi?.Value);
+                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_START_DATE = Convert.ToDateTime(faturaGetir.OlusturmaBaslangicTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_START_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.OlusturmaBitisTarihi?.ToString()))
+                if (!string.IsNullOrEmpty(faturaGetir.OlusturmaBitisTarihi?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = Convert.ToDateTime(obj.OlusturmaBitisTarihi?.Value);
+                    getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = Convert.ToDateTime(faturaGetir.OlusturmaBitisTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATESpecified = true;
                 }
                 else
@@ -41,50 +41,50 @@ namespace Zalmezo.Connector.Service
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATE = DateTime.Now.AddDays(1);
                     getInvoiceRequestINVOICE_SEARCH_KEY.CR_END_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.FaturaBaslangicTarihi?.ToString()))
+                if (!string.IsNullOrEmpty(faturaGetir.FaturaBaslangicTarihi?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.START_DATE = Convert.ToDateTime(obj.FaturaBaslangicTarihi?.Value);
+                    getInvoiceRequestINVOICE_SEARCH_KEY.START_DATE = Convert.ToDateTime(faturaGetir.FaturaBaslangicTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.START_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.FaturaBitisTarihi?.ToString()))
+                if (!string.IsNullOrEmpty(faturaGetir.FaturaBitisTarihi?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.END_DATE = Convert.ToDateTime(obj.FaturaBitisTarihi?.Value);
+                    getInvoiceRequestINVOICE_SEARCH_KEY.END_DATE = Convert.ToDateTime(faturaGetir.FaturaBitisTarihi?.Value);
                     getInvoiceRequestINVOICE_SEARCH_KEY.END_DATESpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.GondericiBirim?.Value))
+                if (!string.IsNullOrEmpty(faturaGetir.GondericiBirim?.Value))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.FROM = obj.GondericiBirim?.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.FROM = faturaGetir.GondericiBirim?.Value;
                 }
-                if (!string.IsNullOrEmpty(obj.PostaKutusu?.Value))
+                if (!string.IsNullOrEmpty(faturaGetir.PostaKutusu?.Value))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.TO = obj.PostaKutusu?.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.TO = faturaGetir.PostaKutusu?.Value;
                 }
-                if (!string.IsNullOrEmpty(obj.Limit?.ToString()))
+                if (!string.IsNullOrEmpty(faturaGetir.Limit?.ToString()))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.LIMIT = obj.Limit?.ToString();
+                    getInvoiceRequestINVOICE_SEARCH_KEY.LIMIT = faturaGetir.Limit?.ToString();
                     getInvoiceRequestINVOICE_SEARCH_KEY.LIMITSpecified = true;
                 }
                 // Okundu and Arsiv are cast straight to bool, so they must be JSON booleans when
                 // present.
-                if (obj.Okundu != null)
+                if (faturaGetir.Okundu != null)
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.READ_INCLUDED = (bool)obj.Okundu.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.READ_INCLUDED = (bool)faturaGetir.Okundu.Value;
                     getInvoiceRequestINVOICE_SEARCH_KEY.READ_INCLUDEDSpecified = true;
                 }
-                if (obj.Arsiv != null)
+                if (faturaGetir.Arsiv != null)
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.ISARCHIVED = (bool)obj.Arsiv.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.ISARCHIVED = (bool)faturaGetir.Arsiv.Value;
                     getInvoiceRequestINVOICE_SEARCH_KEY.ISARCHIVEDSpecified = true;
                 }
-                if (!string.IsNullOrEmpty(obj.FaturaNO?.Value))
+                if (!string.IsNullOrEmpty(faturaGetir.FaturaNO?.Value))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.ID = obj.FaturaNO?.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.ID = faturaGetir.FaturaNO?.Value;
                 }
-                if (!string.IsNullOrEmpty(obj.ETTN?.Value))
+                if (!string.IsNullOrEmpty(faturaGetir.ETTN?.Value))
                 {
-                    getInvoiceRequestINVOICE_SEARCH_KEY.UUID = obj.ETTN?.Value;
+                    getInvoiceRequestINVOICE_SEARCH_KEY.UUID = faturaGetir.ETTN?.Value;
                 }
-                string yon = obj.Yon?.Value;
+                string yon = faturaGetir.Yon?.Value;
                 // Direction is the only required field; without it the method returns a plain
                 // message instead of JSON, and no service call is made.
                 if (string.IsNullOrEmpty(yon))

@@ -9,7 +9,6 @@ using System.ServiceModel.Configuration;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using Zalmezo.Connector.Service;
 using System.Linq;
 using System.ServiceModel;
 using Newtonsoft.Json;
@@ -59,8 +58,8 @@ namespace Zalmezo.Connector.Service
         /// Matches a time and its 7-digit fraction plus offset separately, e.g. "10:15:30" and
         /// ".1234567+03:00". Inside the brackets "|" is a literal character, not alternation.
         /// </summary>
-        private static System.Text.RegularExpressions.Regex timeZoneRegex =
-            new System.Text.RegularExpressions.Regex(@"(\d{2}:\d{2}:\d{2})(\.\d{7}[\+|-]\d{2}:\d{2})");
+        private static Regex timeZoneRegex =
+            new Regex(@"(\d{2}:\d{2}:\d{2})(\.\d{7}[\+|-]\d{2}:\d{2})");
 
 
 
