@@ -1,6 +1,7 @@
 using System;
 using Newtonsoft.Json.Linq;
 using System.ServiceModel;
+using Zalmezo.Connector.Service.ZalmezoServiceInterface;
 
 namespace Zalmezo.Connector.Service
 {
@@ -18,41 +19,36 @@ namespace Zalmezo.Connector.Service
                 // message.
                 dynamic jSonObject = JObject.Parse(rejectInvoiceJSON);
 
-                ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest request = new ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest();
+                SendInvoiceResponseWithServerSignRequest request = new SendInvoiceResponseWithServerSignRequest();
                 // The invoice number takes precedence over the ETTN. The ?. chain and .Value give
                 // null when a key is absent, so a missing field falls through instead of throwing.
                 if (!String.IsNullOrEmpty(jSonObject.TicariYanit?.FaturaNO?.Value))
                 {
-                    ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest req = new ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest();
-                    req.REQUEST_HEADER = _requestHeader;
+                    request.REQUEST_HEADER = _requestHeader;
                     // "RED" is the status this service receives as the rejection response.
-                    req.STATUS = "RED";
+                    request.STATUS = "RED";
                     // The reason in ACIKLAMA is sent as the only description entry.
-                    req.DESCRIPTION = new string[] { jSonObject.TicariYanit.ACIKLAMA };
-                    req.INVOICE = new ZalmezoServiceInterface.INVOICE[] { new ZalmezoServiceInterface.INVOICE()
+                    request.DESCRIPTION = new string[] { jSonObject.TicariYanit.ACIKLAMA };
+                    request.INVOICE = new INVOICE[] { new INVOICE()
                     {
                         ID = jSonObject.TicariYanit.FaturaNO
                     }};
-                    request = req;
                 }
                 else
                 {
                     if (!String.IsNullOrEmpty(jSonObject.TicariYanit?.ETTN?.Value))
                     {
-                        ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest req = new ZalmezoServiceInterface.SendInvoiceResponseWithServerSignRequest();
-                        req.REQUEST_HEADER = _requestHeader;
-                        req.STATUS = "RED";
-                        req.DESCRIPTION = new string[]
+                        request.REQUEST_HEADER = _requestHeader;
+                        request.STATUS = "RED";
+                        request.DESCRIPTION = new string[]
                         {
                             jSonObject.TicariYanit.ACIKLAMA
                         };
 
-                        req.INVOICE = new ZalmezoServiceInterface.INVOICE[]
+                        request.INVOICE = new INVOICE[]
                         {
-                        new ZalmezoServiceInterface.INVOICE(){ UUID = jSonObject.TicariYanit.ETTN }
+                        new INVOICE(){ UUID = jSonObject.TicariYanit.ETTN }
                         };
-
-                        request = req;
                     }
                 }
                 // If neither identifier is present, the default-constructed request is sent
@@ -61,7 +57,7 @@ namespace Zalmezo.Connector.Service
 
                 return response.REQUEST_RETURN.ToJSONString();
             }
-            catch (FaultException<ZalmezoServiceInterface.REQUEST_ERRORType> ex)
+            catch (FaultException<REQUEST_ERRORType> ex)
             {
                 // The fault detail is XML-serialized, then logged and returned, so the caller gets
                 // XML text rather than JSON here.
