@@ -16,6 +16,7 @@ namespace RalvaBex
         UInt32 timeout = 5000;
         bool inposClosing = false;
         bool inposBaglandi = false;
+        Boolean salesActive = false;
         private static readonly Dictionary<Unit, string> UnitNames =
             new Dictionary<Unit, string>()                                                      { { Unit.Adet, "Adet" },
                 { Unit.Gram, "Gram" },
@@ -635,8 +636,12 @@ namespace RalvaBex
                             return false;
                         }
                     }
-                    else
+                    else if (salesActive)
                         return false;
+                    else
+                        // salesActive is false when the receipt has no line or its lines end over the
+                        // sale limit. No retry can sell it, so the sale is cancelled and the row goes on.
+                        Inpos.InposExt.CancelSale(timeout);
                 }
                 else
                 {
@@ -644,7 +649,7 @@ namespace RalvaBex
                     return false;
                 }
                 // A failed StartSale, line add or EndSale returns false above, so the timer
-                // leaves the row waiting.
+                // leaves the row waiting; a receipt with no line to add is cancelled and returns true.
                 return true;
             }
             catch (Exception ex)
@@ -666,7 +671,7 @@ namespace RalvaBex
                 InposSaleType SaleType = InposSaleType.Normal;
                 InposExt.SaleType(timeout, ref SaleType);
                 InposSaleReceipt saleReceipt = new InposSaleReceipt();
-                Boolean salesActive = false;
+                salesActive = false;
                 InposExtError ret2 = 0;
                 InposEcrSaleTotals totals = new InposEcrSaleTotals();
                 Inpos.InposExt.SaleState(300, out OldState, ref totals, ref saleReceipt);
@@ -898,7 +903,8 @@ namespace RalvaBex
                             }
                         }
                         // A failed Inpos sale leaves the row waiting, so the next tick tries it again;
-                        // otherwise it is marked OK. The Id goes into the SQL text through string.Format.
+                        // otherwise, as for a receipt with no line the device can take, it is marked OK.
+                        // The Id goes into the SQL text through string.Format.
                         if (satildi)
                             DB.Exec(db.con(), string.Format("update YazarkasaModel set CevapKodu = 'OK' where Id = {0}", model.Id));
                     }

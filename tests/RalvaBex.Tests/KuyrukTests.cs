@@ -88,6 +88,9 @@ namespace RalvaBex.Tests
         {
             using (frmServis frm = Ac("Inpos", "True", "InposSeriNo", "AB1234567890"))
             {
+                // A receipt left open on the device is cancelled before the sale.
+                frm.KasiyerGiris();
+                InposExt.StartSale(1000);
                 Assert.Contains("Ödeme isteği gönderildi", Isle(frm, "1002", 5, ikiSatir));
                 InposEcrSaleItem[] kalemler = InposExt.LastReceiptItems;
                 Assert.Equal(new[] { "SU", "CAY" }, kalemler.Select(k => k.name));
@@ -101,16 +104,46 @@ namespace RalvaBex.Tests
             }
         }
 
+        const string limitUstu = @"[{""UrunAdi"":""BUZDOLABI"",""KdvOran"":20,""Fiyat"":7000.00,""Miktar"":1,""Tutar"":0,""KisimNo"":1}]";
+
+        /// <summary>
+        /// A row with no line the Inpos sale can take (BELGEKAPAT has none; each line over the sale limit)
+        /// leaves no open sale, goes to Hugin and is marked, so the receipt behind it is sold on the next tick.
+        /// </summary>
+        [Theory]
+        [InlineData("BELGEKAPAT", "[]")]
+        [InlineData("3004", limitUstu)]
+        public void SatilamayacakSatirKuyruguTutmaz(string fisNo, string satirlar)
+        {
+            using (frmServis frm = Ac("Inpos", "True", "InposSeriNo", "AB1234567890", "Hugin", "True", "HuginIp", "127.0.0.1", "HuginPort", "4444", "HuginSeriNo", "FT1234"))
+            {
+                if (fisNo == "BELGEKAPAT")
+                {
+                    FiscalPrinter.OpenReceipt();
+                    FiscalPrinter.PrintItem("SU", 3, 2.5m, 1);
+                    FiscalPrinter.Payment(0, 7.5m);
+                }
+                Assert.Contains("Hugin belge kapatıldı.", Isle(frm, fisNo, 0, satirlar));
+                Assert.Equal(InposEcrState.Idle, frm.InposCihazDurumSor());
+                Assert.Equal(new[] { "OK" }, Cevaplar());
+                Assert.Contains("Ödeme isteği gönderildi", Isle(frm, "2002", 0, ikiSatir));
+                Assert.Equal(new[] { "SU", "CAY" }, InposExt.LastReceiptItems.Select(k => k.name));
+                Assert.Equal(new[] { "OK", "OK" }, Cevaplar());
+            }
+        }
+
         [Fact]
-        public void BasarisizSatisBekler_AcikKalanFisIptalEdilipYenidenSatilir()
+        public void BasarisizSatisBekler_CihazBaglanincaSatilir()
         {
             using (frmServis frm = Ac("Inpos", "True", "InposSeriNo", "AB1234567890"))
             {
-                const string limitUstu = @"[{""UrunAdi"":""TV"",""KdvOran"":20,""Fiyat"":6000.00,""Miktar"":1,""Tutar"":0,""KisimNo"":1}]";
-                Assert.Contains("Satış limitini aştınız", Isle(frm, "1004", 0, limitUstu));
+                frm.KasiyerGiris();
+                // The device drops and the reconnect fails on a short serial number: the row waits.
+                InposExt.Close();
+                Servis.Al<TextBox>(frm, "txtInposSeriNo").Text = "AB12";
+                Assert.Contains("Satış başlatılamadı", Isle(frm, "1004", 0, ikiSatir));
                 Assert.Equal(new string[] { null }, Cevaplar());
-                // The line corrected in the queue: the receipt left open on the device is cancelled and the row sold.
-                using (SqlConnection con = sql.Baglanti()) con.Execute("update YazarkasaModel set Satirlar = @ikiSatir", new { ikiSatir });
+                Servis.Al<TextBox>(frm, "txtInposSeriNo").Text = "AB1234567890";
                 Assert.Contains("Ödeme isteği gönderildi", Isle(frm, null));
                 Assert.Equal(new[] { "OK" }, Cevaplar());
             }
